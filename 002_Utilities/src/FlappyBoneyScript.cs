@@ -380,11 +380,11 @@ public class FlappyBoneyScript : MonoBehaviour
 	{
 		if (pauseStatus) 
 		{
-			TopGamesAnalytics.SendView("AppDidEnterBackground");
+			PelreVelAnalytics.SendView("AppDidEnterBackground");
 		}
 		else
 		{
-			TopGamesAnalytics.SendView("AppDidBecomeActive MiniGameFlappy");
+			PelreVelAnalytics.SendView("AppDidBecomeActive MiniGameFlappy");
 		}
 	}
 }

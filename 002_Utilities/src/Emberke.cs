@@ -291,7 +291,7 @@ public class Emberke : MonoBehaviour {
             // experience.
             if (egyseg > maxTapasztalatAdottLevelnel)
             {
-                egyseg = egyseg - (maxTapasztalatAdottLevelnel - tapasztalat);
+                egyseg = egyseg - maxTapasztalatAdottLevelnel;
                 level++;
                 maxTapasztalatAdottLevelnel = (int)(Mathf.Pow(2, level - 1) * 10);
             }

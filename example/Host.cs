@@ -70,14 +70,16 @@ namespace Example
 
         private string Command(string verb, string[] args, string line)
         {
+            // Names may hold spaces ("Bip001 Head"): a single name is the rest of the line.
+            string rest = line.Substring(verb.Length).Trim();
             switch (verb)
             {
                 case "tap":
                     {
-                        tk2dUIItem item = Item(args[0]);
+                        tk2dUIItem item = Item(rest);
                         if (item == null)
                         {
-                            return "no button " + args[0] + " is shown";
+                            return "no button " + rest + " is shown";
                         }
                         item.SimulateClick();
                         Step(1);
@@ -85,20 +87,20 @@ namespace Example
                     }
                 case "down":
                     {
-                        tk2dUIItem item = Item(args[0]);
+                        tk2dUIItem item = Item(rest);
                         pointerMoved = false;
                         if (item != null)
                         {
                             pressed = item;
-                            Pointer(true, Input.mousePosition);
+                            Pointer(true, ScreenPoint(item.gameObject));
                             item.Press();
                             Step(1);
                             return "pressed " + PathOf(item.gameObject);
                         }
-                        Collider c = ColliderOf(args[0]);
+                        Collider c = ColliderOf(rest);
                         if (c == null)
                         {
-                            return "nothing named " + args[0] + " to touch";
+                            return "nothing named " + rest + " to touch";
                         }
                         Pointer(true, ScreenPoint(c));
                         Step(1);
@@ -114,10 +116,10 @@ namespace Example
                         }
                         else
                         {
-                            Collider c = ColliderOf(args[0]);
+                            Collider c = ColliderOf(rest);
                             if (c == null)
                             {
-                                return "nothing named " + args[0] + " to move to";
+                                return "nothing named " + rest + " to move to";
                             }
                             to = ScreenPoint(c);
                         }
@@ -220,6 +222,17 @@ namespace Example
             return Camera.main.WorldToScreenPoint(c.transform.position);
         }
 
+        /// <summary>Where a UI item shows: through the camera it hangs under.</summary>
+        private static Vector3 ScreenPoint(GameObject ui)
+        {
+            Camera cam = null;
+            for (Transform t = ui.transform; t != null && cam == null; t = t.parent)
+            {
+                cam = t.GetComponent<Camera>();
+            }
+            return cam == null ? Input.mousePosition : cam.WorldToScreenPoint(ui.transform.position);
+        }
+
         public static string PathOf(GameObject go)
         {
             return go.transform.parent == null ? go.name : PathOf(go.transform.parent.gameObject) + "/" + go.name;
@@ -247,9 +260,17 @@ namespace Example
             return Find(path).Select(g => g.GetComponent<tk2dUIItem>()).FirstOrDefault(i => i != null && i.isActiveAndEnabled);
         }
 
+        /// <summary>Of several colliders with the name, one the main camera sees comes first.</summary>
         public static Collider ColliderOf(string path)
         {
-            return Find(path).Select(g => g.GetComponent<Collider>()).FirstOrDefault(c => c != null && c.enabled);
+            Camera cam = Camera.main;
+            return Find(path).Select(g => g.GetComponent<Collider>()).Where(c => c != null && c.enabled)
+                .OrderBy(c => cam != null && OnScreen(cam.WorldToScreenPoint(c.transform.position)) ? 0 : 1).FirstOrDefault();
+        }
+
+        private static bool OnScreen(Vector3 p)
+        {
+            return p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height;
         }
 
         /// <summary>The scene, its visible texts, buttons and windows, opened URLs and listed notifications.</summary>

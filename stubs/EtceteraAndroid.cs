@@ -7,16 +7,10 @@ public class ScheduledNotification
 {
     public int Id { get; internal set; }
     public long SecondsFromNow { get; internal set; }
-    public DateTime ScheduledAt { get; internal set; }
     public string Title { get; internal set; }
     public string Subtitle { get; internal set; }
     public string TickerText { get; internal set; }
     public string ExtraData { get; internal set; }
-
-    public DateTime DueAt
-    {
-        get { return ScheduledAt.AddSeconds(SecondsFromNow); }
-    }
 
     public override string ToString()
     {
@@ -40,7 +34,6 @@ public static class EtceteraAndroid
         {
             Id = nextId++,
             SecondsFromNow = secondsFromNow,
-            ScheduledAt = DateTime.Now,
             Title = title,
             Subtitle = subtitle,
             TickerText = tickerText,

@@ -68,9 +68,6 @@ public static class FB
     public static string UserId { get; private set; } = string.Empty;
     public static string AccessToken { get; private set; } = string.Empty;
 
-    // The permissions asked for at the last Login.
-    public static string Scope { get; private set; } = string.Empty;
-
     public static IReadOnlyList<FBApiCall> ApiCalls
     {
         get { return apiCalls; }
@@ -94,7 +91,6 @@ public static class FB
         IsLoggedIn = true;
         UserId = LocalUserId;
         AccessToken = Guid.NewGuid().ToString("N");
-        Scope = scope ?? string.Empty;
         Debug.Log("FB: logged in as " + UserId);
         if (callback != null)
         {
@@ -107,7 +103,6 @@ public static class FB
         IsLoggedIn = false;
         UserId = string.Empty;
         AccessToken = string.Empty;
-        Scope = string.Empty;
         Debug.Log("FB: logged out");
     }
 

@@ -87,8 +87,8 @@ namespace UnityEngine
             RunStarts();
             Broadcast("FixedUpdate");
             Physics.Simulate(FixedStep);
-            Time += FixedStep;
             StepCount++;
+            Time = StepCount * FixedStep;
             Broadcast("Update");
             foreach (MonoBehaviour mb in Behaviours())
             {

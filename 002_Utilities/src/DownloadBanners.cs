@@ -19,6 +19,7 @@ public class DownloadBanners : MonoBehaviour
     public tk2dTextMesh stateText;
 	
 	public string url = "http://banners.example/banners_getBanner.php";
+	public string connectionTestUrl = "http://banners.example";
 	List<Banner> banners = new List<Banner>();
 	WWWForm form;
 	WWW download;
@@ -327,7 +328,7 @@ public class DownloadBanners : MonoBehaviour
 		float maxTime = 1f;
 		Debug.LogWarning("Testing client's connection max .. Timeout is " + maxTime + " seconds..");
 		
-		WWW testPing = new WWW("http://banners.example");
+		WWW testPing = new WWW(connectionTestUrl);
 		
 		yield return new WaitForSeconds(maxTime);
 		

@@ -31,17 +31,10 @@ namespace Example
                 pad.size = new Vector3(3f - 0.25f * i, 0.5f, 10);
             }
 
-            // The GUI: the start panel (its text says the result), the fuel text, back and share.
-            Camera gui = Kit.Camera("guiCamera", "Untagged");
+            Camera gui;
+            script.startSprite = MiniGameGui(script, out gui, out script.startText, out script.fbsc);
             script.guiCamera = gui;
-            GameObject fent = Kit.Anchor("fent", gui.gameObject).gameObject;
-            GameObject kozep = Kit.Anchor("kozep", gui.gameObject).gameObject;
-            script.startSprite = Kit.Button("startGomb", kozep, script, "startGombTapp");
-            script.startText = Kit.Text("startText", script.startSprite.gameObject);
-            script.literVagyNyertText = Kit.Text("literText", fent);
-            Kit.Button("visszaGomb", fent, script, "visszaGombTapp");
-            Kit.Button("fotoShareGomb", fent, script, "fotoShareGombLenyomasa");
-            script.fbsc = SharerFor(gui);
+            script.literVagyNyertText = Kit.Text("literText", gui.gameObject);
         }
     }
 }

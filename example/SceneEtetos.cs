@@ -192,33 +192,10 @@ namespace Example
             Kit.Box("Bip001 R Thigh", bip, -0.15f, 0.5f, 0, 0.25f);
             Kit.Box("Bip001 L Thigh", bip, 0.15f, 0.5f, 0, 0.25f);
 
-            k.karakterek = new[] { EtetosSkin("Zombie", pet), EtetosSkin("Slendy", pet), EtetosSkin("Boney", pet) };
+            Wardrobe(k, e.kiegTipSpriteName, n => EtetosSkin(n, pet));
             NewBehaviourScript rig = k.karakterek[2].AddComponent<NewBehaviourScript>();
             rig.s1 = k.karakterek[2].GetComponent<SkinnedMeshRenderer>();
             rig.t = bip.transform;
-
-            GameObject[][] rows = new GameObject[7][];
-            for (int r = 0; r < 7; r++)
-            {
-                int n = 0;
-                while (n < e.kiegTipSpriteName.GetLength(1) && e.kiegTipSpriteName[r, n] != string.Empty)
-                {
-                    n++;
-                }
-                rows[r] = new GameObject[n];
-                for (int c = 0; c < n; c++)
-                {
-                    rows[r][c] = EtetosSkin(e.kiegTipSpriteName[r, c], pet);
-                    rows[r][c].SetActive(false);
-                }
-            }
-            k.fejre = rows[0];
-            k.nyakkendok = rows[1];
-            k.felsok = rows[2];
-            k.karkotok = rows[3];
-            k.nadragok = rows[4];
-            k.cipok = rows[5];
-            k.pancelok = rows[6];
         }
 
         private static GameObject EtetosSkin(string name, GameObject pet)

@@ -30,17 +30,10 @@ namespace Example
             BoxCollider fold = Kit.Box("fold", null, 0, -5.5f, 0);
             fold.size = new Vector3(40, 1, 10);
 
-            // The GUI: the start panel (its text says the result), the pass counter, back and share.
-            Camera gui = Kit.Camera("guiCamera", "Untagged");
+            Camera gui;
+            script.startSprite = MiniGameGui(script, out gui, out script.startText, out script.fbsc);
             script.guiCamera = gui;
-            GameObject fent = Kit.Anchor("fent", gui.gameObject).gameObject;
-            GameObject kozep = Kit.Anchor("kozep", gui.gameObject).gameObject;
-            script.startSprite = Kit.Button("startGomb", kozep, script, "startGombTapp");
-            script.startText = Kit.Text("startText", script.startSprite.gameObject);
-            script.athaladtDbText = Kit.Text("athaladtDbText", fent);
-            Kit.Button("visszaGomb", fent, script, "visszaGombTapp");
-            Kit.Button("fotoShareGomb", fent, script, "fotoShareGombLenyomasa");
-            script.fbsc = SharerFor(gui);
+            script.athaladtDbText = Kit.Text("athaladtDbText", gui.gameObject);
         }
 
         /// <summary>A prefab moved by a gravity-free rigidbody, its collider box reaching from the pivot by reach.</summary>
@@ -57,16 +50,6 @@ namespace Example
                 box.size = new Vector3(1.5f, Mathf.Abs(reach) * 2, 1);
             }
             return PlayerLoop.MakePrefab(go);
-        }
-
-        /// <summary>The screenshot sharer every mini-game holds, with its share anchor hidden under the GUI.</summary>
-        private static FaceBookhozScript SharerFor(Camera gui)
-        {
-            FaceBookhozScript fb = Kit.Add<FaceBookhozScript>("FaceBook");
-            fb.guiCamera = gui;
-            fb.shareCameraAnchor = Kit.Anchor("shareAnchor", gui.gameObject);
-            fb.shareCameraAnchor.gameObject.SetActive(false);
-            return fb;
         }
     }
 }

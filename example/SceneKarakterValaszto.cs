@@ -10,17 +10,6 @@ namespace Example
     {
         // The wearable items of a dressed character model, one row per accessory type, in the
         // order of EtetosScript.kiegTipSpriteName's rows (an item's index is its felvett value).
-        private static readonly string[] PickerItemRows =
-        {
-            "earphone earphone_02 eyeglasses_01 eyeglasses_02 eyeglasses_03 hair_01 hair_02 helmet helmet_02 helmet_03 helmet_04 helmet_05 helmet_06 crown",
-            "tie_01 tie_02 tie_03 tie_04 tie_05 tie_06",
-            "hoody_01 hoody_02 jacket_01 jacket_02 jacket_03 jacket_04 jacket_05 shirt shirt_02 shirt_03 shirt_04 shirt_05 shirt_06 shirt_07 shirt_08 shirt_09",
-            "bracelet_01 bracelet_02 bracelet_03 bracelet_04 bracelet_05 bracelet_06",
-            "trousers_01 trousers_02 trousers_03 trousers_04 trousers_05 trousers_06 underwear_01 underwear_02",
-            "boots_01 boots_02 boots_03 boots_04 boots_05 boots_06 boots_07",
-            "armor armor_02 armor_03 armor_04 armor_05 armor_06 armor_07",
-        };
-
         public static void KarakterValaszto()
         {
             Kit.Camera("MainCamera", "MainCamera");
@@ -96,26 +85,16 @@ namespace Example
         private static kiegBeallitoScript PickerCharacter(GameObject parent)
         {
             kiegBeallitoScript model = Kit.Add<kiegBeallitoScript>("ruhasKarakter", parent);
-            model.karakterek = PickerSprites(model.gameObject, "Zombie Slendy Boney");
-            GameObject[][] rows = PickerItemRows.Select(r => PickerSprites(model.gameObject, r)).ToArray();
-            model.fejre = rows[0];
-            model.nyakkendok = rows[1];
-            model.felsok = rows[2];
-            model.karkotok = rows[3];
-            model.nadragok = rows[4];
-            model.cipok = rows[5];
-            model.pancelok = rows[6];
+            // The shop's sprite-name table, as EtetosScript holds it.
+            Wardrobe(model, new EtetosScript().kiegTipSpriteName, n => PickerSprite(model.gameObject, n));
             return model;
         }
 
-        private static GameObject[] PickerSprites(GameObject parent, string names)
+        private static GameObject PickerSprite(GameObject parent, string name)
         {
-            return names.Split(' ').Select(n =>
-            {
-                tk2dSprite s = Kit.Add<tk2dSprite>(n, parent);
-                s.SetSprite(n);
-                return s.gameObject;
-            }).ToArray();
+            tk2dSprite s = Kit.Add<tk2dSprite>(name, parent);
+            s.SetSprite(name);
+            return s.gameObject;
         }
     }
 }

@@ -47,6 +47,11 @@ namespace Example
             {
                 answer = "error: " + e.Message;
             }
+            if (PlayerLoop.SceneName != scene)
+            {
+                // The new scene's first frame: its scripts' Start runs before the player looks.
+                Step(1);
+            }
             StringBuilder sb = new StringBuilder(answer);
             for (; errorsSeen < PlayerLoop.Errors.Count; errorsSeen++)
             {
@@ -273,6 +278,13 @@ namespace Example
             return p.x >= 0 && p.x <= Screen.width && p.y >= 0 && p.y <= Screen.height;
         }
 
+        /// <summary>The sprite a button shows, its own or a child's, as " [name]".</summary>
+        private static string Icon(GameObject button)
+        {
+            string sprite = button.GetComponentsInChildren<tk2dBaseSprite>().Select(s => s.CurrentSprite).FirstOrDefault(n => n != null);
+            return sprite == null ? string.Empty : " [" + sprite + "]";
+        }
+
         /// <summary>The scene, its visible texts, buttons and windows, opened URLs and listed notifications.</summary>
         public static string Show()
         {
@@ -291,7 +303,7 @@ namespace Example
             {
                 sb.AppendLine("  " + PathOf(t.gameObject) + ": " + t.text.Replace("\n", " / "));
             }
-            sb.AppendLine("buttons: " + string.Join(", ", shown.Where(g => g.GetComponent<tk2dUIItem>() != null).Select(PathOf)));
+            sb.AppendLine("buttons: " + string.Join(", ", shown.Where(g => g.GetComponent<tk2dUIItem>() != null).Select(g => PathOf(g) + Icon(g))));
             if (Application.OpenedUrls.Count > 0)
             {
                 sb.AppendLine("urls opened: " + string.Join(", ", Application.OpenedUrls));

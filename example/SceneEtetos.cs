@@ -335,18 +335,16 @@ namespace Example
             EtetosNameInput(e, naming);
             b("OK", naming, "nevBeirasaOK");
 
-            // Room list: entries 0-5, each with its "TextMesh"; mini-game list: 0-5 with an icon.
+            // Room list: entries 0-5, each with its "TextMesh"; mini-game list: 0-5 with an icon the script sets.
             GameObject rooms = EtetosAnchor("szobaListaCameraAnchor", gui);
             e.szobaListaCameraAnchor = rooms.GetComponent<tk2dCameraAnchor>();
             GameObject games = EtetosAnchor("minigameListaCameraAnchor", gui);
             e.minigameListaCameraAnchor = games.GetComponent<tk2dCameraAnchor>();
-            string[] game = { "Eggs", "Flappy", "Football", "Landing", "Doodle", "Heads" };
             for (int i = 0; i < 6; i++)
             {
                 Kit.Text("TextMesh", b(i.ToString(), rooms, "szobatValasztott").gameObject);
                 tk2dSlicedSprite g = b(i.ToString(), games, "minigametValasztott");
                 Kit.Add<tk2dSlicedSprite>("Sliced Sprite", g.gameObject);
-                Kit.Text("TextMesh", g.gameObject, game[i]);
             }
 
             // The skin uploader, the like offer and the crown gift windows.

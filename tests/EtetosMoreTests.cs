@@ -279,7 +279,7 @@ namespace Tests
 
             host = Pet();
             host.Do("tap minigameListaGomb");
-            Assert.Equal("Eggs", Text("minigameListaCameraAnchor/0/TextMesh"));
+            Assert.Equal("icon_egg", Host.Find("minigameListaCameraAnchor/0/Sliced Sprite").Single().GetComponent<tk2dSlicedSprite>().CurrentSprite);
             host.Do("tap minigameListaCameraAnchor/0");
             Assert.Equal("TojasGyujto", PlayerLoop.SceneName);
             host.Do("tap visszaGomb");

@@ -45,8 +45,6 @@ public class FBApiCall
 {
     public string Query { get; internal set; }
     public HttpMethod Method { get; internal set; }
-    public WWWForm Form { get; internal set; }
-    public string UserId { get; internal set; }
     public FBResult Result { get; internal set; }
 
     public override string ToString()
@@ -60,8 +58,8 @@ public static class FB
     private static readonly List<FBApiCall> apiCalls = new List<FBApiCall>();
     private static int nextObjectId = 1;
 
-    // The id the local user signs in with; the host may change it before Login.
-    public static string LocalUserId = "100000000000001";
+    // The id the local user signs in with.
+    private const string LocalUserId = "100000000000001";
 
     public static bool IsInitialized { get; private set; }
     public static bool IsLoggedIn { get; private set; }
@@ -121,7 +119,7 @@ public static class FB
         {
             result = new FBResult("{\"id\":\"" + UserId + "\"}");
         }
-        FBApiCall call = new FBApiCall { Query = query, Method = method, Form = formData, UserId = UserId, Result = result };
+        FBApiCall call = new FBApiCall { Query = query, Method = method, Result = result };
         apiCalls.Add(call);
         Debug.Log("FB: " + call);
         if (callback != null)

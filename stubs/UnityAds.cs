@@ -23,9 +23,6 @@ namespace UnityEngine.Advertisements
             get { return true; }
         }
 
-        // How many ads have been shown in this process.
-        public static int ShowCount { get; private set; }
-
         public static bool IsReady()
         {
             return isInitialized;
@@ -33,7 +30,6 @@ namespace UnityEngine.Advertisements
 
         public static void Show(string zoneId = null, ShowOptions options = null)
         {
-            ShowCount++;
             Debug.Log("Ad shown" + (zoneId == null ? string.Empty : " in zone " + zoneId));
             if (options != null && options.resultCallback != null)
             {

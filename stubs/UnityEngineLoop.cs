@@ -30,8 +30,6 @@ namespace UnityEngine
         /// <summary>The host's builder for a scene: it creates the scene's objects.</summary>
         public static void Register(string sceneName, Action builder) { scenes[sceneName] = builder; }
 
-        public static bool HasScene(string sceneName) { return scenes.ContainsKey(sceneName); }
-
         /// <summary>Root objects of the loaded scene, in creation order.</summary>
         public static IList<GameObject> Roots { get { return roots.AsReadOnly(); } }
 

@@ -69,7 +69,6 @@ namespace UnityEngine
         public void SetTexture(string property, Texture t) { textures[property] = t; }
         public Texture GetTexture(string property) { Texture t; return textures.TryGetValue(property, out t) ? t : null; }
         public void SetTextureOffset(string property, Vector2 offset) { offsets[property] = offset; }
-        public Vector2 GetTextureOffset(string property) { Vector2 v; return offsets.TryGetValue(property, out v) ? v : Vector2.zero; }
     }
 
     public class Renderer : Component
@@ -78,7 +77,6 @@ namespace UnityEngine
         public bool enabled = true;
 
         public Material material { get { return mats[0]; } set { mats[0] = value; } }
-        public Material sharedMaterial { get { return mats[0]; } set { mats[0] = value; } }
 
         /// <summary>A copy of the array, as in Unity: changes count only when it is assigned back.</summary>
         public Material[] materials { get { return (Material[])mats.Clone(); } set { mats = (Material[])value.Clone(); } }
@@ -107,7 +105,6 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
         public bool mute, loop;
 
         public bool isPlaying { get; private set; }
@@ -135,7 +132,6 @@ namespace UnityEngine
         private readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
         public bool isPlaying { get; private set; }
-        public int PlayCount { get; private set; }
 
         public AnimationState this[string name]
         {
@@ -150,7 +146,7 @@ namespace UnityEngine
             }
         }
 
-        public bool Play() { isPlaying = true; PlayCount++; return true; }
+        public bool Play() { isPlaying = true; return true; }
         public void Stop() { isPlaying = false; }
         public void Sample() { }
     }

@@ -55,8 +55,6 @@ namespace UnityEngine
             }
         }
 
-        public static void DontDestroyOnLoad(Object o) { }
-
         public static Object Instantiate(Object original)
         {
             GameObject go = original as GameObject;
@@ -108,8 +106,6 @@ namespace UnityEngine
         {
             get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
-
-        public bool CompareTag(string t) { return tag == t; }
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -175,11 +171,6 @@ namespace UnityEngine
         public static GameObject FindGameObjectWithTag(string tag)
         {
             return PlayerLoop.AllObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            return PlayerLoop.AllObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
         }
 
         public static GameObject Find(string name)
@@ -355,8 +346,6 @@ namespace UnityEngine
             }
         }
 
-        public void SetParent(Transform p) { parent = p; }
-
         internal void SetParentRaw(Transform p)
         {
             if (parentTransform != null)
@@ -399,22 +388,17 @@ namespace UnityEngine
         }
 
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 lossyScale { get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); } }
         public Vector3 up { get { return rotation * Vector3.up; } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
-        public int childCount { get { return children.Count; } }
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-
-        public Transform GetChild(int i) { return children[i]; }
 
         public void Rotate(float x, float y, float z) { localRotation = localRotation * Quaternion.Euler(x, y, z); }
         public void Rotate(Vector3 e) { Rotate(e.x, e.y, e.z); }
 
         /// <summary>About an axis in local space; the axis is taken as along one of x, y, z.</summary>
         public void Rotate(Vector3 axis, float angle) { Rotate(axis.normalized * angle); }
-        public void Translate(Vector3 v) { localPosition = localPosition + v; }
 
         /// <summary>A path of child names separated by '/', inactive children included.</summary>
         public Transform Find(string path)
@@ -490,12 +474,6 @@ namespace UnityEngine
                 c.done = true;
             }
             coroutines.Clear();
-        }
-
-        public void StopCoroutine(Coroutine c)
-        {
-            c.done = true;
-            coroutines.Remove(c);
         }
 
         public void Invoke(string methodName, float time)

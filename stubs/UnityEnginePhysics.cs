@@ -8,37 +8,18 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode
-    {
-        Force,
-        Acceleration,
-        Impulse,
-        VelocityChange
-    }
-
     public class Rigidbody : Component
     {
         public Vector3 velocity;
         public Vector3 angularVelocity;
-        public float mass = 1f;
         public bool useGravity = true;
         public bool isKinematic;
         internal Vector3 pendingForce;
 
-        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
-        {
-            switch (mode)
-            {
-                case ForceMode.Force: pendingForce = pendingForce + force / mass; break;
-                case ForceMode.Acceleration: pendingForce = pendingForce + force; break;
-                case ForceMode.Impulse: velocity = velocity + force / mass; break;
-                default: velocity = velocity + force; break;
-            }
-        }
+        /// <summary>A force for the next physics step, on a body of mass 1.</summary>
+        public void AddForce(Vector3 force) { pendingForce = pendingForce + force; }
 
         public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-        public void AddRelativeForce(Vector3 force) { AddForce(transform.rotation * force); }
-        public void AddTorque(Vector3 torque) { angularVelocity = angularVelocity + torque * PlayerLoop.FixedStep / mass; }
 
         public bool IsSleeping() { return velocity.sqrMagnitude < 1e-4f && angularVelocity.sqrMagnitude < 1e-4f; }
 
@@ -271,7 +252,6 @@ namespace UnityEngine
     /// <summary>An orthographic camera looking along +z; the screen maps onto its view rectangle.</summary>
     public class Camera : Behaviour
     {
-        public bool orthographic = true;
         public float orthographicSize = 5f;
 
         public static Camera main

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): Application, PlayerPrefs (kept in a file under
-// Application.persistentDataPath), Input and Screen set by the host, Time, Debug to the console,
+// Application.persistentDataPath), Input and Screen set by the host, Debug to the console,
 // Resources, WWW and WWWForm doing real HTTP, Handheld and Microphone (silence).
 using System;
 using System.Collections.Generic;
@@ -42,7 +42,6 @@ namespace UnityEngine
 
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static bool isEditor { get { return false; } }
-        public static string loadedLevelName { get { return PlayerLoop.SceneName; } }
 
         /// <summary>The scene loads at the end of the current step.</summary>
         public static void LoadLevel(string name) { PlayerLoop.RequestLoad(name); }
@@ -59,7 +58,6 @@ namespace UnityEngine
         private class Store
         {
             public Dictionary<string, int> ints = new Dictionary<string, int>();
-            public Dictionary<string, float> floats = new Dictionary<string, float>();
             public Dictionary<string, string> strings = new Dictionary<string, string>();
         }
 
@@ -82,23 +80,18 @@ namespace UnityEngine
         }
 
         public static int GetInt(string key, int defaultValue = 0) { int v; return Data.ints.TryGetValue(key, out v) ? v : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0f) { float v; return Data.floats.TryGetValue(key, out v) ? v : defaultValue; }
         public static string GetString(string key, string defaultValue = "") { string v; return Data.strings.TryGetValue(key, out v) ? v : defaultValue; }
 
         public static void SetInt(string key, int value) { DeleteKey(key); Data.ints[key] = value; }
-        public static void SetFloat(string key, float value) { DeleteKey(key); Data.floats[key] = value; }
         public static void SetString(string key, string value) { DeleteKey(key); Data.strings[key] = value; }
 
-        public static bool HasKey(string key) { return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key); }
+        public static bool HasKey(string key) { return Data.ints.ContainsKey(key) || Data.strings.ContainsKey(key); }
 
         public static void DeleteKey(string key)
         {
             Data.ints.Remove(key);
-            Data.floats.Remove(key);
             Data.strings.Remove(key);
         }
-
-        public static void DeleteAll() { store = new Store(); loadedFrom = FilePath; }
 
         public static void Save()
         {
@@ -140,14 +133,6 @@ namespace UnityEngine
         public static int width = 1280;
         public static int height = 720;
         public static int sleepTimeout = SleepTimeout.SystemSetting;
-    }
-
-    public static class Time
-    {
-        public static float time { get { return PlayerLoop.Time; } }
-        public static float deltaTime { get { return PlayerLoop.FixedStep; } }
-        public static float fixedDeltaTime { get { return PlayerLoop.FixedStep; } }
-        public static int frameCount { get { return PlayerLoop.StepCount; } }
     }
 
     /// <summary>Log lines go to standard error, so the host's own output stays readable; Muted silences them.</summary>

@@ -63,7 +63,6 @@ public class tk2dTextMesh : MonoBehaviour
     public Color color = Color.white;
     public int maxChars = 16;
 
-    public void Commit() { }
 }
 
 public class tk2dCameraAnchor : MonoBehaviour
@@ -81,40 +80,21 @@ public class tk2dUIItem : MonoBehaviour
     public string SendMessageOnUpMethodName = string.Empty;
     public string SendMessageOnClickMethodName = string.Empty;
 
-    public event Action OnDown;
-    public event Action OnUp;
     public event Action OnClick;
-    public event Action<tk2dUIItem> OnClickUIItem;
-
-    public bool IsPressed { get; private set; }
 
     public void Press()
     {
-        IsPressed = true;
-        if (OnDown != null)
-        {
-            OnDown();
-        }
         Send(SendMessageOnDownMethodName);
     }
 
     public void Release(bool overItem = true)
     {
-        IsPressed = false;
-        if (OnUp != null)
-        {
-            OnUp();
-        }
         Send(SendMessageOnUpMethodName);
         if (overItem)
         {
             if (OnClick != null)
             {
                 OnClick();
-            }
-            if (OnClickUIItem != null)
-            {
-                OnClickUIItem(this);
             }
             Send(SendMessageOnClickMethodName);
         }
@@ -135,15 +115,13 @@ public class tk2dUIItem : MonoBehaviour
     }
 }
 
-/// <summary>Plays clickButtonSound on click while enabled (silently: there is no audio).</summary>
+/// <summary>The click sound of a button; silent, as there is no audio.</summary>
 public class tk2dUISoundItem : MonoBehaviour
 {
     public AudioClip clickButtonSound;
 
-    public bool Listening { get; private set; }
-
-    public void OnEnable() { Listening = clickButtonSound != null; }
-    public void OnDisable() { Listening = false; }
+    public void OnEnable() { }
+    public void OnDisable() { }
 }
 
 /// <summary>Bounds are local offsets from the item's position, set by whoever builds the item.</summary>

@@ -33,18 +33,6 @@ namespace Example
             { "creeper_pet", 3, 1.5f, 0.3f, true },
         };
 
-        private static readonly string[] EtetosHelp =
-        {
-            "Garden: the egg button starts egg catching.",
-            "Bathroom: hold the sponge button and rub the pet; the toilet button takes it to the toilet.",
-            "Living room: settings and credits in the corners.",
-            "Playing room: keepy-up and doodle jump in the corners.",
-            "Kitchen: the fork opens the food list; drag a food onto the pet.",
-            "Bedroom: the moon puts the pet to bed; the planet is the landing game.",
-            "The arrows walk to the next room; the list jumps to any room.",
-            "Touch the pet: head, legs and belly.",
-        };
-
         public static void Etetos()
         {
             GameObject root = Kit.Obj("Etetos");
@@ -364,11 +352,12 @@ namespace Example
 
             // The share window (FaceBookhozScript hides it) and the help screens: one per room, two shared.
             EtetosAnchor("shareCameraAnchor", gui);
-            e.helpKepernyok = new GameObject[EtetosHelp.Length];
-            for (int i = 0; i < EtetosHelp.Length; i++)
+            // The help pictures are art that is not here: each is a blank placeholder with its number.
+            e.helpKepernyok = new GameObject[8];
+            for (int i = 0; i < e.helpKepernyok.Length; i++)
             {
                 e.helpKepernyok[i] = Kit.Hidden("help" + i, gui);
-                Kit.Text("TextMesh", e.helpKepernyok[i], EtetosHelp[i]);
+                Kit.Text("TextMesh", e.helpKepernyok[i], "help picture " + i);
             }
         }
 

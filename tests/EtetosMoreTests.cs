@@ -302,7 +302,7 @@ namespace Tests
         {
             Host host = Pet();
             host.Do("tap helpButton");
-            Assert.Equal("Living room: settings and credits in the corners.", Text("help2/TextMesh"));
+            Assert.True(Shown("help2"));
             Assert.True(Shown("help6") && Shown("help7"));
             host.Do("move 640 600");
             host.Do("up");

@@ -206,6 +206,15 @@ namespace Tests
             Assert.True(EtetosScript.vanHang && EtetosScript.vanZene);
             Assert.True(e.hatterZene.isPlaying);
             Assert.True(Shown("mikrofonButton"));
+
+            // The idle reactions come back once the recording is over.
+            string[] idles = { "Idle02Bool", "Idle03Bool", "Idle04Bool", "Idle05Bool", "Idle06Bool", "Idle07Bool", "YawnBool", "CryBool", "PissyBool", "TiredBool" };
+            int step = 0;
+            while (step++ < 400 && !idles.Any(b => e.animSOK[0].GetBool(b)))
+            {
+                host.Do("step");
+            }
+            Assert.True(step <= 400);
         }
 
         [Fact]
@@ -248,9 +257,18 @@ namespace Tests
             Assert.Contains(added, n => n.Subtitle == "Fully rested bonus! You got 3 XP." && n.SecondsFromNow == 420);
             Assert.InRange(added.Count(n => n.SecondsFromNow != 86401), 1, 2);
             Assert.Single(added, n => n.SecondsFromNow == 86401);
+            DateTime rested = DateTime.Parse(PlayerPrefs.GetString("localNotificationXP3"));
+            Assert.InRange((rested - DateTime.Now).TotalSeconds, 415, 420);
 
+            // Back before the reminder's time: no reminder is left and the sleep pays nothing yet.
             host.Do("resume");
-            Assert.Equal(new[] { 86401L }, EtceteraAndroid.Notifications.Skip(before).Select(n => n.SecondsFromNow));
+            Assert.Empty(EtceteraAndroid.Notifications.Skip(before));
+            Assert.Equal(0, PlayerPrefs.GetInt("tapasztalat"));
+
+            // Back after it: 3 XP, once.
+            PlayerPrefs.SetString("localNotificationXP3", rested.AddSeconds(-421).ToString());
+            host.Do("resume");
+            host.Do("resume");
             Assert.Equal(3, PlayerPrefs.GetInt("tapasztalat"));
             Assert.Equal("x", PlayerPrefs.GetString("localNotificationXP3"));
         }

@@ -109,7 +109,8 @@ namespace Tests
         public void Doodle_ClimbTakeCoinFallMetresGiveXp()
         {
             Host host = Open("DoodleJump");
-            int coins = EtetosScript.aktCoin;
+            Pet.jatszik(-50, DateTime.Now);
+            int coins = EtetosScript.aktCoin, mood = Pet.getKedvInt();
             host.Do("tap startGomb");
             Transform pet = Obj("ruhasKarakter");
             host.Do("key right");
@@ -126,6 +127,7 @@ namespace Tests
             Assert.Equal(coins + 1, EtetosScript.aktCoin);
             Climb(host, 101);
             Assert.Equal("100 m", Text("meterText"));
+            Assert.True(Pet.getKedvInt() > mood);
             host.Do("hit ruhasKarakter bottomTrigger");
             Assert.Equal("Game Over\nYou got 1 XP\nand 1 coins.", Text("startText"));
             Assert.Empty(PlayerLoop.Errors.Skip(errors));

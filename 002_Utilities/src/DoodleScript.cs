@@ -362,6 +362,7 @@ public class DoodleScript : MonoBehaviour {
                 EtetosScript.emberke.jatszik(1, DateTime.Now);
                 idoSzamlalo = 0;
             }
+            idoSzamlalo++;
 
                 iPx = Input.acceleration.x;
             // Arrow keys override tilt with a fixed value. When both keys are held, the right key

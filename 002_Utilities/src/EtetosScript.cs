@@ -1000,6 +1000,7 @@ public class EtetosScript : MonoBehaviour
                 if (t == 0)
                 {
                     Microphone.End(null);
+                    mikrofonBe = false;
 
                     szobaValtas(aktSzobaAzon);
                     for (int j = 0; j < animSOK.Length; j++)
@@ -2252,10 +2253,10 @@ public class EtetosScript : MonoBehaviour
             int szamolo = 0;
             if (aktAllapot == ALLAPOTALSZIK)
             {
-                // The time the app was left while asleep is saved here. haJarNekiAkorKapAjandekXPt
+                // The time the wake-up reminder fires is saved here. haJarNekiAkorKapAjandekXPt
                 // awards 3 XP once this stamp lies in the past, and then overwrites it with "x" so
                 // the reward is given only once.
-                PlayerPrefs.SetString("localNotificationXP3", DateTime.Now.ToString());
+                PlayerPrefs.SetString("localNotificationXP3", DateTime.Now.AddSeconds((long)((emberke.getFaradtsagInt() + 100) * faradtsagMinuszPercben * 60)).ToString());
                 // The wake-up reminder delay is (tiredness + 100) × 0.05 minutes × 60, in seconds.
                 // For tiredness 40 that is 140 × 3 = 420 s. The cast to long is needed because the
                 // product is a double.
@@ -2347,9 +2348,8 @@ public class EtetosScript : MonoBehaviour
                 getSupriseNoCheckLikes();
             }
             haJarNekiAkorKapAjandekXPt();
-            // On resume, the reminder ids stored under noti0 to noti4 are cancelled. The id kept
-            // under noti5 is outside this loop.
-            for (int i = 0; i < 5; i++)
+            // On resume, the reminder ids stored under noti0 to noti5 are cancelled.
+            for (int i = 0; i < 6; i++)
             {
 
                 if (PlayerPrefs.HasKey("noti" + i))

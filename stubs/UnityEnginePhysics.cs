@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): rigidbodies, box colliders, cameras and raycasts.
 // There is no collision detection: the host declares contacts (BeginContact/EndContact), and the
 // scripts get Enter, Stay every step and Exit, or the trigger forms. A body in contact with a
-// collider that has no moving rigidbody cannot move into it and comes to rest.
+// collider that has no moving rigidbody cannot move into it and comes to rest. A disabled collider
+// or an inactive object ends its contacts.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -48,6 +49,8 @@ namespace UnityEngine
         }
 
         internal virtual bool Raycast(Ray ray, out float distance) { distance = 0; return false; }
+
+        internal virtual Vector3 ClosestPoint(Vector3 p) { return transform.position; }
     }
 
     /// <summary>An axis-aligned box: center and size in local units, scaled by the object's scale.</summary>
@@ -87,6 +90,19 @@ namespace UnityEngine
             }
             distance = Math.Max(tMin, 0);
             return true;
+        }
+
+        internal override Vector3 ClosestPoint(Vector3 p)
+        {
+            Vector3 scale = transform.lossyScale;
+            Vector3 c = transform.position + Vector3.Scale(center, scale);
+            Vector3 half = Vector3.Scale(size, scale) / 2f;
+            return new Vector3(Clamp(p.x, c.x, half.x), Clamp(p.y, c.y, half.y), Clamp(p.z, c.z, half.z));
+        }
+
+        private static float Clamp(float v, float c, float half)
+        {
+            return Math.Min(Math.Max(v, c - Math.Abs(half)), c + Math.Abs(half));
         }
     }
 
@@ -161,7 +177,7 @@ namespace UnityEngine
 
         internal static void Simulate(float dt)
         {
-            contacts.RemoveAll(p => !p.Item1 || !p.Item2 || !p.Item1.gameObject.activeInHierarchy || !p.Item2.gameObject.activeInHierarchy);
+            contacts.RemoveAll(p => !p.Item1 || !p.Item2 || !p.Item1.enabled || !p.Item2.enabled || !p.Item1.gameObject.activeInHierarchy || !p.Item2.gameObject.activeInHierarchy);
             foreach (Rigidbody rb in PlayerLoop.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Rigidbody>()).ToList())
             {
                 if (rb.isKinematic)
@@ -185,7 +201,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>A moving body touching a solid collider that has no moving body loses its speed into it.</summary>
+        /// <summary>A moving body touching a solid collider that has no moving body stops when it moves into the solid's surface.</summary>
         private static void Settle(Collider a, Collider b)
         {
             if (a.isTrigger || b.isTrigger)
@@ -206,7 +222,7 @@ namespace UnityEngine
 
         private static void StopAgainst(Rigidbody body, Collider self, Collider solid)
         {
-            Vector3 toSolid = solid.transform.position - self.transform.position;
+            Vector3 toSolid = solid.ClosestPoint(self.transform.position) - self.transform.position;
             if (Vector3.Dot(body.velocity, toSolid) >= 0 || body.velocity.sqrMagnitude < 1e-4f)
             {
                 body.velocity = Vector3.zero;

@@ -130,6 +130,12 @@ namespace Tests
             Assert.True(Pet.getKedvInt() > mood);
             host.Do("hit ruhasKarakter bottomTrigger");
             Assert.Equal("Game Over\nYou got 1 XP\nand 1 coins.", Text("startText"));
+
+            // A second round in the same scene ends by its own fall.
+            host.Do("tap startGomb");
+            host.Do("step 5");
+            host.Do("hit ruhasKarakter bottomTrigger");
+            Assert.Equal("Game Over\nYou got 0 XP\nand 0 coins.", Text("startText"));
             Assert.Empty(PlayerLoop.Errors.Skip(errors));
             host.Do("tap visszaGomb");
             Assert.Equal("Etetos", PlayerLoop.SceneName);

@@ -107,22 +107,32 @@ namespace Tests
             Assert.Equal("Etetos", PlayerLoop.SceneName);
         }
 
-        // Steps of free fall before touching down (48: about 4.6 units/s, 110: over 10), of them
-        // tilted left (1 degree each), and the pad (the bare ground has no number: it pays 0).
+        // The ground's centre lies to the right of the craft: it drifts left, away from it, then
+        // turns (back upright, or on to 50 degrees) and brakes for some steps before touching down on
+        // the bare ground, which pays 0.
         [Theory]
-        [InlineData(48, 0, "3", "You won.\nYou got 3 XP \nand 6 coins.")]
-        [InlineData(48, 0, "felszin", "You won.\nYou got 0 XP \nand 0 coins.")]
-        [InlineData(110, 0, "3", "You lost.")]
-        [InlineData(48, 48, "3", "You lost.")]
-        public void Landing_SoftUprightPaysPadNumberElseExplodes(int fall, int tilt, string pad, string result)
+        [InlineData("right", 40, 30, "You won.\nYou got 0 XP \nand 0 coins.")]
+        [InlineData("left", 10, 30, "You lost.")]
+        [InlineData("right", 40, 0, "You lost.")]
+        public void Landing_DriftingTouchdownEndsSoftUprightWinsTippedOrHardExplodes(string turn, int turnSteps, int brake, string result)
         {
             Host host = Open("BolygoraLeszallos");
             host.Do("tap startGomb");
+            Assert.True(Host.Find("felszin").First().transform.position.x > 0);
             host.Do("key left");
-            host.Do("step " + tilt);
+            host.Do("step 40");
             host.Do("key none");
-            host.Do("step " + (fall - tilt));
-            host.Do("hit urhajo " + pad);
+            host.Do("down urhajo");
+            host.Do("step 40");
+            host.Do("up");
+            host.Do("key " + turn);
+            host.Do("step " + turnSteps);
+            host.Do("key none");
+            host.Do("down urhajo");
+            host.Do("step " + brake);
+            host.Do("up");
+            Assert.True(Host.Find("urhajo").First().GetComponent<Rigidbody>().velocity.x < -5);
+            host.Do("hit urhajo felszin");
             host.Do("step 2");
             Assert.Equal(result, Text("startText"));
             Assert.Equal(result == "You lost.", Host.Find("robbanas").First().GetComponent<ParticleSystem>().isPlaying);

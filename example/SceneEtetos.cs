@@ -63,8 +63,6 @@ namespace Example
             e.fbsc = fb;
             Kit.Button("facebookPhoto", e.settingsCameraAnchor.gameObject, fb, "facebookScreenShotToPhotos");
             Kit.Button("close", fb.shareCameraAnchor.gameObject, fb, "shareCameraAnchorHide");
-
-            EtetosExtras(e);
         }
 
         /// <summary>The house with the six rooms, their doors, props, furniture, lamps and holiday things.</summary>

@@ -10,7 +10,6 @@ public class ScheduledNotification
     public string Title { get; internal set; }
     public string Subtitle { get; internal set; }
     public string TickerText { get; internal set; }
-    public string ExtraData { get; internal set; }
 
     public override string ToString()
     {
@@ -36,8 +35,7 @@ public static class EtceteraAndroid
             SecondsFromNow = secondsFromNow,
             Title = title,
             Subtitle = subtitle,
-            TickerText = tickerText,
-            ExtraData = extraData
+            TickerText = tickerText
         };
         notifications.Add(n);
         return n.Id;

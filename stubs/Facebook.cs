@@ -10,9 +10,7 @@ namespace Facebook
 {
     public enum HttpMethod
     {
-        GET,
-        POST,
-        DELETE
+        POST
     }
 
     public delegate void InitDelegate();
@@ -111,13 +109,9 @@ public static class FB
         {
             result = new FBResult(string.Empty, "An active access token is needed for " + query);
         }
-        else if (method == HttpMethod.POST)
-        {
-            result = new FBResult("{\"id\":\"" + nextObjectId++ + "\"}");
-        }
         else
         {
-            result = new FBResult("{\"id\":\"" + UserId + "\"}");
+            result = new FBResult("{\"id\":\"" + nextObjectId++ + "\"}");
         }
         FBApiCall call = new FBApiCall { Query = query, Method = method, Result = result };
         apiCalls.Add(call);

@@ -7,15 +7,12 @@ namespace UnityEngine
     public enum FilterMode
     {
         Point,
-        Bilinear,
-        Trilinear
+        Bilinear
     }
 
     public enum TextureFormat
     {
-        RGB24,
-        ARGB32,
-        RGBA32
+        RGB24
     }
 
     public class Shader : Object
@@ -105,7 +102,6 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool mute, loop;
 
         public bool isPlaying { get; private set; }
 

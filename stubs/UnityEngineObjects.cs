@@ -125,7 +125,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
-        public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c)); }
         public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
         public T GetComponentInChildren<T>(bool includeInactive = false) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
 
@@ -171,11 +170,6 @@ namespace UnityEngine
         public static GameObject FindGameObjectWithTag(string tag)
         {
             return PlayerLoop.AllObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-        }
-
-        public static GameObject Find(string name)
-        {
-            return PlayerLoop.AllObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null); }
@@ -300,8 +294,6 @@ namespace UnityEngine
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-        public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
         public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
@@ -391,7 +383,6 @@ namespace UnityEngine
         public Vector3 lossyScale { get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); } }
         public Vector3 up { get { return rotation * Vector3.up; } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
         public void Rotate(float x, float y, float z) { localRotation = localRotation * Quaternion.Euler(x, y, z); }
@@ -462,11 +453,6 @@ namespace UnityEngine
             return c;
         }
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine((IEnumerator)FindMethod(methodName).Invoke(this, null));
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in coroutines.ToList())
@@ -474,17 +460,6 @@ namespace UnityEngine
                 c.done = true;
             }
             coroutines.Clear();
-        }
-
-        public void Invoke(string methodName, float time)
-        {
-            StartCoroutine(DelayedCall(methodName, time));
-        }
-
-        private IEnumerator DelayedCall(string methodName, float time)
-        {
-            yield return new WaitForSeconds(time);
-            CallMessage(methodName, null);
         }
 
         internal MethodInfo FindMethod(string methodName, int parameters = -1)

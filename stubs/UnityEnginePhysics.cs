@@ -111,7 +111,6 @@ namespace UnityEngine
         public Collider collider { get; internal set; }
         public Vector3 relativeVelocity { get; internal set; }
         public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
         public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
     }
 
@@ -125,9 +124,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public float distance { get; internal set; }
-        public Vector3 point { get; internal set; }
-        public Transform transform { get { return collider.transform; } }
     }
 
     public static class Physics
@@ -147,7 +143,7 @@ namespace UnityEngine
                 if (c.enabled && c.Raycast(ray, out d) && d <= best)
                 {
                     best = d;
-                    hit = new RaycastHit { collider = c, distance = d, point = ray.origin + ray.direction * d };
+                    hit = new RaycastHit { collider = c };
                     found = true;
                 }
             }

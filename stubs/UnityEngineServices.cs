@@ -14,18 +14,14 @@ namespace UnityEngine
     public enum RuntimePlatform
     {
         Android,
-        IPhonePlayer,
-        LinuxPlayer
+        IPhonePlayer
     }
 
     public enum KeyCode
     {
         None,
         LeftArrow,
-        RightArrow,
-        UpArrow,
-        DownArrow,
-        Space
+        RightArrow
     }
 
     public static class SleepTimeout
@@ -182,7 +178,6 @@ namespace UnityEngine
         internal readonly List<Tuple<string, byte[], string>> files = new List<Tuple<string, byte[], string>>();
 
         public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
-        public void AddField(string fieldName, int value) { AddField(fieldName, value.ToString()); }
         public void AddBinaryData(string fieldName, byte[] contents, string fileName = null, string mimeType = null) { files.Add(Tuple.Create(fieldName, contents, fileName ?? fieldName)); }
 
         internal HttpContent ToContent()
@@ -212,7 +207,6 @@ namespace UnityEngine
     {
         private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
-        public string url { get; private set; }
         public byte[] bytes { get; private set; }
         public string error { get; private set; }
         public bool isDone { get { return true; } }
@@ -232,7 +226,6 @@ namespace UnityEngine
 
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             bytes = new byte[0];
             try
             {

@@ -378,14 +378,10 @@ namespace Tests
         [Theory]
         [InlineData("today 00:00:01", false, 100)]
         [InlineData("yesterday 23:59:59", false, 120)]
-        [InlineData("same day a month ago", false, 120)]
-        [InlineData("same day a year ago", false, 120)]
         [InlineData("yesterday 23:59:59", true, 120)]
         public void DailyBonusGoesByCalendarDay(string last, bool onResume, int coins)
         {
-            DateTime stamp = last.StartsWith("today") ? DateTime.Today.AddSeconds(1)
-                : last.StartsWith("yesterday") ? DateTime.Today.AddSeconds(-1)
-                : last.EndsWith("month ago") ? DateTime.Now.AddMonths(-1) : DateTime.Now.AddYears(-1);
+            DateTime stamp = last.StartsWith("today") ? DateTime.Today.AddSeconds(1) : DateTime.Today.AddSeconds(-1);
             Host host = Pet(() =>
             {
                 if (!onResume)

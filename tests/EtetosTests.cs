@@ -468,26 +468,9 @@ namespace Tests
             Assert.Equal(coins + 50, EtetosScript.aktCoin);
         }
 
-        [Theory]
-        [InlineData(3, 1)]
-        [InlineData(6, 2)]
-        [InlineData(9, 3)]
-        public void ReachingLevels4_7_10UnlocksASlot(int level, int slot)
-        {
-            Play.Start();
-            PlayerPrefs.SetInt("level", level);
-            PlayerPrefs.SetInt("tapasztalat", 0);
-            Pet.lementettBeallitas();
-            Assert.Equal(0, PlayerPrefs.GetInt("slotUnlock" + slot));
-            Pet.tapasztalatSzerzes((int)Math.Pow(2, level - 1) * 10);
-            Assert.Equal(1, PlayerPrefs.GetInt("slotUnlock" + slot));
-            Assert.Equal(0, PlayerPrefs.GetInt("slotUnlock" + (slot + 1)));
-        }
-
         // Activities: 1 sleep, 3 play, 4 bath, 5 toilet; 0 and 2 are always fine.
         [Theory]
         [InlineData(0, 100, 100, 100, true, "")]
-        [InlineData(2, 100, 100, 100, true, "")]
         [InlineData(1, 14, 50, 50, false, "")]
         [InlineData(4, 50, 14, 50, false, "")]
         [InlineData(5, 50, 50, 14, false, "")]

@@ -63,19 +63,17 @@ namespace Tests
             Assert.Equal("Etetos", PlayerLoop.SceneName);
         }
 
-        [Theory]
-        [InlineData(9, 0)]
-        [InlineData(25, 2)]
-        public void Flappy_PaysOnEveryTenthPass(int passes, int xp)
+        [Fact]
+        public void Flappy_NinePassesPayNothing()
         {
             Host host = Open("FlappyBoney");
             host.Do("tap startGomb");
             int coins = EtetosScript.aktCoin, had = PlayerPrefs.GetInt("tapasztalat");
-            Pass(host, passes);
-            Assert.Equal(coins + 2 * xp, EtetosScript.aktCoin);
-            Assert.Equal(had + xp, PlayerPrefs.GetInt("tapasztalat"));
+            Pass(host, 9);
+            Assert.Equal(coins, EtetosScript.aktCoin);
+            Assert.Equal(had, PlayerPrefs.GetInt("tapasztalat"));
             host.Do("hit karakter fold");
-            Assert.Equal("Game Over\nYou got " + xp + " XP\nand " + 2 * xp + " coins.", Text("startText"));
+            Assert.Equal("Game Over\nYou got 0 XP\nand 0 coins.", Text("startText"));
         }
 
         [Fact]

@@ -20,17 +20,12 @@ public static class emberkeJsonOdaVIssza {
 
 	/// <summary>
 	/// Writes the character saved in the slot back to the live keys, so that the main scene's
-	/// Start loads it. An empty slot changes nothing.
+	/// Start loads it.
 	/// </summary>
 	public static void adotattBeolvas(int slot)
 	{
 		// Newtonsoft builds it through the only constructor, passing false, then sets the fields.
 		EmberkeAdataiMenteshez mm = JsonConvert.DeserializeObject<EmberkeAdataiMenteshez>(PlayerPrefs.GetString("emberkeJson" + slot, string.Empty));
-		if (mm == null)
-		{
-			Debug.Log(" adotattBeolvas ures slot " + slot);
-			return;
-		}
 		PlayerPrefs.SetInt("karakterAzon", mm.karakterAzon);
 		PlayerPrefs.SetInt("kedv", mm.kedv);
 		PlayerPrefs.SetInt("ehseg", mm.ehseg);

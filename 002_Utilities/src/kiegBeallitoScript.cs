@@ -6,7 +6,7 @@ using UnityEngine;
 /// each wearable accessory type 0-6, the worn item, hiding all the others. The scene fills the
 /// arrays. An item's index in its type's array is its column in that type's row of
 /// EtetosScript.kiegTipSpriteName, which is the value stored in felvett0-felvett6 (-1: nothing
-/// worn). Null or missing entries are skipped.
+/// worn).
 /// </summary>
 public class kiegBeallitoScript : MonoBehaviour {
 
@@ -49,16 +49,9 @@ public class kiegBeallitoScript : MonoBehaviour {
 	// Shows element melyik of the array and hides the rest; -1 hides them all.
 	private void csakEztMutat(GameObject[] tomb, int melyik)
 	{
-		if (tomb == null)
-		{
-			return;
-		}
 		for (int i = 0; i < tomb.Length; i++)
 		{
-			if (tomb[i] != null)
-			{
-				tomb[i].SetActive(i == melyik);
-			}
+			tomb[i].SetActive(i == melyik);
 		}
 	}
 }

@@ -60,6 +60,15 @@ namespace Tests
             return Host.Find(path).Any();
         }
 
+        // The screen switched off and on again, as a menu would hide and show it.
+        private static void Reopen(Host host)
+        {
+            GameObject screen = Host.Find("DownloadBanners").Single();
+            screen.SetActive(false);
+            host.Do("step 1");
+            screen.SetActive(true);
+        }
+
         private static string DataFile(string appName)
         {
             return Path.Combine(UnityEngine.Application.persistentDataPath, "Data", appName + ".dat");
@@ -85,9 +94,13 @@ namespace Tests
             }
 
             NewSession();
-            MoreGames(Nowhere(), dir).Do("step 60");
+            Host offline = MoreGames(Nowhere(), dir);
+            offline.Do("step 60");
             Assert.Equal(Titles, Listed().OrderBy(t => t));
             Assert.False(Shown("loadingSprite") || Shown("defaultBanners") || Shown("noMoreGamesText"));
+            Reopen(offline);
+            offline.Do("step 60");
+            Assert.Equal(Titles, Listed().OrderBy(t => t));
             Assert.Equal(errors, PlayerLoop.Errors.Count);
         }
 
@@ -100,6 +113,15 @@ namespace Tests
             Assert.True(Shown("noMoreGamesText"));
             Assert.Empty(Listed());
             Assert.Contains("opened url: https://itunes.apple.com/us/app/ace-combat-block-sniper/id619896675?mt=8", host.Do("tap defaultBanners/2"));
+
+            // The server answers the connection test, then is gone before the banner query.
+            Server server = new Server(0);
+            host = MoreGames(server.Address);
+            server.Dispose();
+            host.Do("step 60");
+            Assert.False(Shown("loadingSprite"));
+            Assert.True(Shown("noMoreGamesText"));
+            Assert.Equal(errors, PlayerLoop.Errors.Count);
         }
 
         [Fact]
@@ -119,6 +141,14 @@ namespace Tests
                 host.Do("step 70");
                 Assert.Equal(Titles, Listed());
                 Assert.True(File.Exists(DataFile("pixelpilot")));
+
+                NewSession();
+                host = MoreGames(server.Address);
+                host.Do("step 55");
+                Reopen(host);
+                host.Do("step 70");
+                Assert.Equal(Titles, Listed());
+                Assert.Contains("opened url: https://store.example/apps/pixelpilot", host.Do("tap contentContainer/2/2"));
             }
         }
 

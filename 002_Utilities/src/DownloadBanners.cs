@@ -79,8 +79,13 @@ public class DownloadBanners : MonoBehaviour
 	
 	void resetAllItems() {
 		for(int i = 0; i < banners.Count;i++) {
-		
+			// Rows are named by their banner index; an entry whose row was not built yet has none.
+			Transform row = manualScrollableArea.contentContainer.transform.Find(string.Empty + i);
+			if(row) {
+				Destroy(row.gameObject);
+			}
 		}
+		banners.Clear();
 	}
 
 	void AppendList (Banner banner, int bannerIndex)
@@ -189,6 +194,8 @@ public class DownloadBanners : MonoBehaviour
 			
 			Debug.LogWarning("Initating connection to the server..");
 		
+			// A screen re-enabled after an offline or interrupted visit drops its earlier rows first.
+			resetAllItems();
 			StartCoroutine(initiateConnectionToServer());
 		}
 	}
@@ -278,7 +285,7 @@ public class DownloadBanners : MonoBehaviour
 		
 		yield return download;
 		
-		if(download == null) {
+		if(download == null || !string.IsNullOrEmpty(download.error)) {
 		
 			DisableConnection();
 			yield return null;
@@ -417,8 +424,15 @@ public class DownloadBanners : MonoBehaviour
             binaryFormatter.Binder = new BannerSerializationBinder();
 
             FileStream fileStream = File.Open(loadPath, FileMode.Open);
-            object _loadedObject = (object)binaryFormatter.Deserialize(fileStream);
-            fileStream.Close();
+            object _loadedObject;
+            try
+            {
+                _loadedObject = (object)binaryFormatter.Deserialize(fileStream);
+            }
+            finally
+            {
+                fileStream.Close();
+            }
 
             return _loadedObject;
         }

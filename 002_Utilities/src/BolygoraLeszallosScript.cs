@@ -254,14 +254,13 @@ public class BolygoraLeszallosScript : MonoBehaviour
                 if (urhajo.GetComponent<Rigidbody>().IsSleeping())
                 {
                     nyert = true;
-                    vegeLett();
-                    // vegeLett has already used leszaloHelyAzon for the reward before this line
-                    // re-reads the pad name.
+                    // The pad the craft rests on is re-read before vegeLett pays for it.
                     leszaloHelyAzon = 0;
                     if (Int32.TryParse(_c.collider.name, out leszaloHelyAzon))
                     {
                         Debug.Log(leszaloHelyAzon + ".re leszált");
                     }
+                    vegeLett();
                 }
             }
         }

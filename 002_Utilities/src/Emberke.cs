@@ -289,7 +289,7 @@ public class Emberke : MonoBehaviour {
             levelUp = true;
             // At most two levels are gained per call. Any overflow beyond that stays as current
             // experience.
-            if (egyseg > maxTapasztalatAdottLevelnel)
+            if (egyseg >= maxTapasztalatAdottLevelnel)
             {
                 egyseg = egyseg - maxTapasztalatAdottLevelnel;
                 level++;

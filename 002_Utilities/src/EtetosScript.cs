@@ -1451,7 +1451,7 @@ public class EtetosScript : MonoBehaviour
 
                     for (int h = 0; h < haloszobaSOTETITESMaterailok.Length; h++)
                     {
-                        haloszobaSOTETITESMaterailok[h].color = new Color((lefekvesSzamlalo) / 255.0f, (lefekvesSzamlalo) / 255.0f, (lefekvesSzamlalo) / 255.0f);
+                        haloszobaSOTETITESMaterailok[h].color = new Color((100 - (felkelesSzamlalo)) / 255.0f, (100 - (felkelesSzamlalo)) / 255.0f, (100 - (felkelesSzamlalo)) / 255.0f);
 
                     }
                 }

@@ -88,6 +88,11 @@ public class FaceBookhozScript : MonoBehaviour
         // buffer.
         yield return new WaitForEndOfFrame();
 
+        // The previous capture has been shared already; its texture is released before the next.
+        if (shot != null)
+        {
+            Destroy(shot);
+        }
         shot = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
         shot.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
         shot.Apply();

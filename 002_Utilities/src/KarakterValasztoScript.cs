@@ -373,6 +373,7 @@ public class KarakterValasztoScript : MonoBehaviour {
 		slotsCameraAnchor.gameObject.SetActive(true);
 		okCameraAnchor.gameObject.SetActive(true);
 		facebookCameraAnchor.gameObject.SetActive(true);
+        inappCOINGomb.gameObject.SetActive(true);
 		
 		gombokfrissitese();
 	}

@@ -51,7 +51,7 @@ public class BolygoraLeszallosScript : MonoBehaviour
         fbsc.fotoShareMost();
     }
 
-    Collision _c;
+    Collision erintkezes;
 
     void jobbEsBalSzeleBeallitasa()
     {
@@ -76,7 +76,7 @@ public class BolygoraLeszallosScript : MonoBehaviour
 
     private void kezdes()
     {
-        _c = null;
+        erintkezes = null;
         urhajo.GetComponent<Rigidbody>().isKinematic = false;
         // Start already placed the ground once, so the first round keeps that layout and only
         // later rounds pick a new one.
@@ -219,7 +219,7 @@ public class BolygoraLeszallosScript : MonoBehaviour
         {
             return;
         }
-        _c = c;
+        erintkezes = c;
         // Tilts within 10° of upright are fine. Between 10° and 45° either side, the craft may
         // still right itself, so only tilts past 45° count as a crash.
         if (urhajo.transform.rotation.eulerAngles.z < 10 || urhajo.transform.rotation.eulerAngles.z > 350)
@@ -245,7 +245,7 @@ public class BolygoraLeszallosScript : MonoBehaviour
         {
             return;
         }
-        if (_c != null)
+        if (erintkezes != null)
         {
             // A win needs contact, an upright craft and a sleeping rigidbody, meaning the physics
             // engine has settled it at rest.
@@ -256,7 +256,7 @@ public class BolygoraLeszallosScript : MonoBehaviour
                     nyert = true;
                     // The pad the craft rests on is re-read before vegeLett pays for it.
                     leszaloHelyAzon = 0;
-                    if (Int32.TryParse(_c.collider.name, out leszaloHelyAzon))
+                    if (Int32.TryParse(erintkezes.collider.name, out leszaloHelyAzon))
                     {
                         Debug.Log(leszaloHelyAzon + ".re leszált");
                     }

@@ -167,10 +167,10 @@ public class DekazosScript : MonoBehaviour
                 // until it is released.
                 if (!vanTouch)
                 {
-                    float m = labda.transform.position.y;
-                    Debug.Log("   m   " + m);
+                    float labdaMagassag = labda.transform.position.y;
+                    Debug.Log("   m   " + labdaMagassag);
                     Debug.Log("    labda.rigidbody.velocity.y " + labda.GetComponent<Rigidbody>().velocity.y);
-                    if (m > mikorJoAMagassagaALabdanakMin && m < mikorJoAMagassagaALabdanakMax)
+                    if (labdaMagassag > mikorJoAMagassagaALabdanakMin && labdaMagassag < mikorJoAMagassagaALabdanakMax)
                     {
                         // Only a ball that is moving downward can be kicked, which stops repeated
                         // taps while it rises.

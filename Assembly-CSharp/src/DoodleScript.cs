@@ -20,7 +20,7 @@ public class DoodleScript : MonoBehaviour {
     public GameObject karakter;
     private Vector3 karakterPos;
     private Vector3 karakterPosAlap;
-    private float platformTavSZorzo = 1f;
+    private float platformTavSzorzo = 1f;
     private bool firstStart = true;
     private float mozdulGyorsitas, accelMove;
     public int elkapottCoin;
@@ -30,7 +30,6 @@ public class DoodleScript : MonoBehaviour {
     private Vector3 camKezdoPos, alulKozep;
     public Camera guiCamera;
     public Texture[] textureSet;
-    private GameObject gg;
     private int worldId;
     private Vector3 platformFirstPos;
     private int type;
@@ -38,8 +37,8 @@ public class DoodleScript : MonoBehaviour {
     private int idoEgyseg = 100;
     //platforms
     public GameObject[] platform;
-    private GameObject[] plstforms;
-    private int nextPaltform;
+    private GameObject[] platforms;
+    private int nextPlatform;
     private float lastPlatformPosY;
     public GameObject coin;
     private GameObject[] coins;
@@ -91,9 +90,9 @@ public class DoodleScript : MonoBehaviour {
     {
         // In portrait the gaps between platforms are doubled, because the screen shows more
         // vertical space.
-        if ( (float)Screen.height > (float)Screen.width)
+        if (Screen.height > Screen.width)
         {
-           platformTavSZorzo  = 2f;
+           platformTavSzorzo  = 2f;
         }
 
         Vector3 screenToWorld = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 10));
@@ -118,31 +117,31 @@ public class DoodleScript : MonoBehaviour {
     }
     void first20Platform()
     {
-        nextPaltform = 0;
+        nextPlatform = 0;
         nextCoin = 0;
         worldId = UnityEngine.Random.Range(0, 3);
 
         type = 0;
         // On the first call the slots are still null, and Unity's Destroy accepts null without
         // error.
-        Destroy(plstforms[0]);
-        plstforms[0] = Instantiate(platform[type], platformFirstPos, Quaternion.Euler(270, 270, 0)) as GameObject;
-        plstforms[0].name = "" + type;
+        Destroy(platforms[0]);
+        platforms[0] = Instantiate(platform[type], platformFirstPos, Quaternion.Euler(270, 270, 0)) as GameObject;
+        platforms[0].name = "" + type;
         // The first platform always sits 1 unit under the character's start point. This way the
         // first jump lands on something.
-        plstforms[0].transform.position = platformFirstPos;
-        lastPlatformPosY = plstforms[0].transform.position.y;
-        plstforms[0].GetComponent<Renderer>().material.SetTexture("_MainTex", textureSet[worldId]);
+        platforms[0].transform.position = platformFirstPos;
+        lastPlatformPosY = platforms[0].transform.position.y;
+        platforms[0].GetComponent<Renderer>().material.SetTexture("_MainTex", textureSet[worldId]);
         for (int i=1; i<20; i++)
         {
             // Height is measured from the camera start, so difficulty ramps with climbed distance
             // and not with the slot index.
             type = randomizePlatformType(lastPlatformPosY, camKezdoPos.y);
-            Destroy(plstforms[i]);
-            plstforms[i] = Instantiate(platform[type], new Vector3(UnityEngine.Random.Range(balSzele, jobbSzele), lastPlatformPosY + randomizePlatformDistance(lastPlatformPosY, camKezdoPos.y)*platformTavSZorzo, platformFirstPos.z), Quaternion.Euler(270, 270, 0)) as GameObject;
-            lastPlatformPosY = plstforms[i].transform.position.y;
-            plstforms[i].name = "" + type;
-            plstforms[i].GetComponent<Renderer>().material.SetTexture("_MainTex", textureSet[worldId]);
+            Destroy(platforms[i]);
+            platforms[i] = Instantiate(platform[type], new Vector3(UnityEngine.Random.Range(balSzele, jobbSzele), lastPlatformPosY + randomizePlatformDistance(lastPlatformPosY, camKezdoPos.y)*platformTavSzorzo, platformFirstPos.z), Quaternion.Euler(270, 270, 0)) as GameObject;
+            lastPlatformPosY = platforms[i].transform.position.y;
+            platforms[i].name = "" + type;
+            platforms[i].GetComponent<Renderer>().material.SetTexture("_MainTex", textureSet[worldId]);
         }
         foreach (Renderer r in hatterek[0].GetComponentsInChildren<Renderer>())
         {
@@ -179,7 +178,7 @@ public class DoodleScript : MonoBehaviour {
         hatterek[0] = Instantiate(hatterPrefab[0], alulKozep, Quaternion.Euler(0, 180, 0)) as GameObject;
         hatterek[1] = Instantiate(hatterPrefab[1], new Vector3(alulKozep.x, alulKozep.y + hatterHosszFloat, alulKozep.z), Quaternion.Euler(0, 180, 0)) as GameObject;
         //platforms
-        plstforms = new GameObject[20];
+        platforms = new GameObject[20];
         coins = new GameObject[10];
         for (int i = 0; i < 10; i++)
         {
@@ -329,21 +328,21 @@ public class DoodleScript : MonoBehaviour {
 
             
             //platforms
-            if (plstforms[nextPaltform].transform.position.y < Camera.main.transform.position.y - 10)
+            if (platforms[nextPlatform].transform.position.y < Camera.main.transform.position.y - 10)
             {
 
                 type = randomizePlatformType(lastPlatformPosY, camKezdoPos.y);
-                Destroy(plstforms[nextPaltform]);
-                plstforms[nextPaltform] = Instantiate(platform[type], new Vector3(UnityEngine.Random.Range(balSzele, jobbSzele), lastPlatformPosY + randomizePlatformDistance(lastPlatformPosY, camKezdoPos.y)*platformTavSZorzo, platformFirstPos.z), Quaternion.Euler(270, 270, 0)) as GameObject;
-                lastPlatformPosY = plstforms[nextPaltform].transform.position.y;
-                plstforms[nextPaltform].name = "" + type;
+                Destroy(platforms[nextPlatform]);
+                platforms[nextPlatform] = Instantiate(platform[type], new Vector3(UnityEngine.Random.Range(balSzele, jobbSzele), lastPlatformPosY + randomizePlatformDistance(lastPlatformPosY, camKezdoPos.y)*platformTavSzorzo, platformFirstPos.z), Quaternion.Euler(270, 270, 0)) as GameObject;
+                lastPlatformPosY = platforms[nextPlatform].transform.position.y;
+                platforms[nextPlatform].name = "" + type;
                 // Velocity cannot be set on a kinematic body, so isKinematic is briefly cleared to
                 // reset it.
-                plstforms[nextPaltform].GetComponent<Rigidbody>().isKinematic = false;
-                plstforms[nextPaltform].GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
-                plstforms[nextPaltform].GetComponent<Rigidbody>().isKinematic = true;
-                plstforms[nextPaltform].GetComponent<Renderer>().material.SetTexture("_MainTex", textureSet[worldId]);
-                nextPaltform = (nextPaltform + 1) % 20;
+                platforms[nextPlatform].GetComponent<Rigidbody>().isKinematic = false;
+                platforms[nextPlatform].GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+                platforms[nextPlatform].GetComponent<Rigidbody>().isKinematic = true;
+                platforms[nextPlatform].GetComponent<Renderer>().material.SetTexture("_MainTex", textureSet[worldId]);
+                nextPlatform = (nextPlatform + 1) % 20;
 
             }
             //coin

@@ -307,16 +307,16 @@ public class DownloadBanners : MonoBehaviour
 			}
 			
             //parsing Json manually (fastest way)
-            Banner testBanner = new Banner(json[i][0].AsInt, json[i][1].Value, json[i][2].Value, json[i][3].Value, json[i][4].Value, json[i][5].Value, json[i][6].Value, json[i][7].Value, json[i][8].AsInt, json[i][9].AsInt);
-            banners.Add(testBanner);
+            Banner banner = new Banner(json[i][0].AsInt, json[i][1].Value, json[i][2].Value, json[i][3].Value, json[i][4].Value, json[i][5].Value, json[i][6].Value, json[i][7].Value, json[i][8].AsInt, json[i][9].AsInt);
+            banners.Add(banner);
 
             Debug.Log("get banner image");
             // The image is fetched before saving so the cached file holds it for offline use.
-            yield return StartCoroutine(testBanner.downloadImage());
+            yield return StartCoroutine(banner.downloadImage());
 
 			//if we don't have an internet connection.. save them as default!
 
-			SaveObject(testBanner, "Data", testBanner.app_name);
+			SaveObject(banner, "Data", banner.app_name);
 			
 			AppendList(banners[i], i);
 		}
@@ -427,7 +427,7 @@ public class DownloadBanners : MonoBehaviour
             object _loadedObject;
             try
             {
-                _loadedObject = (object)binaryFormatter.Deserialize(fileStream);
+                _loadedObject = binaryFormatter.Deserialize(fileStream);
             }
             finally
             {

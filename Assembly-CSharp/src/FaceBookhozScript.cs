@@ -14,10 +14,6 @@ public class FaceBookhozScript : MonoBehaviour
 
     public tk2dCameraAnchor shareCameraAnchor;
 
-    public FaceBookhozScript()
-    { 
-    }
-
 
     IEnumerator SendScreenShot()
     {
@@ -120,16 +116,16 @@ public class FaceBookhozScript : MonoBehaviour
 
         Handheld.StopActivityIndicator();
         guiCamera.gameObject.SetActive(true);
-        WarningWindow ww = new WarningWindow("Share screenshot succesful");
+        new WarningWindow("Share screenshot succesful");
     }
 
-    void ShareScreenshotFailed(string g)
+    void ShareScreenshotFailed(string hiba)
     {
         Debug.Log(" failed ");
 
         Handheld.StopActivityIndicator();
         guiCamera.gameObject.SetActive(true);
 
-        WarningWindow ww = new WarningWindow("Share screenshot failed");
+        new WarningWindow("Share screenshot failed");
     }
 }

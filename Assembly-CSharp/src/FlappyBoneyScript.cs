@@ -17,7 +17,7 @@ public class FlappyBoneyScript : MonoBehaviour
     private Vector3 karakterKezdoPos = new Vector3(-1, 0, 0);
     private Vector3 karakterKezdoRot = new Vector3(0, 90, 0);
 
-    private int szamlaloAtrepultdDb = 0;
+    private int szamlaloAtrepultDb = 0;
 
     public FaceBookhozScript fbsc;
 
@@ -61,24 +61,24 @@ public class FlappyBoneyScript : MonoBehaviour
 
 	private void tavolsagBeallito()
 	{
-		Vector3 regiTopLeft= Camera.main.ScreenToWorldPoint( new Vector3 (0, Screen.height, 10));
-		Vector3 topRight= Camera.main.ScreenToWorldPoint( new Vector3 (Screen.width, 0, 10));
+		Vector3 topLeft= Camera.main.ScreenToWorldPoint( new Vector3 (0, Screen.height, 10));
+		Vector3 bottomRight= Camera.main.ScreenToWorldPoint( new Vector3 (Screen.width, 0, 10));
 
-		kepernyoTeteje = regiTopLeft.y;
+		kepernyoTeteje = topLeft.y;
 
-		kimentBalra = regiTopLeft.x - 5.5f;
+		kimentBalra = topLeft.x - 5.5f;
 
-		elsoOszlopX = topRight.x + 5f;
+		elsoOszlopX = bottomRight.x + 5f;
 
 		// The bottom pipe sits 3 units below its top pipe, and pairs are 14 units apart
 		// horizontally.
 		oszlopTavolsagY = 3f;
 		oszlopTavolsagX = 14f;
 
-		oszlopPosYMax = regiTopLeft.y - 3f;
+		oszlopPosYMax = topLeft.y - 3f;
 
 		// Random pair heights fall between 4 above the screen bottom and 3 below its top.
-		oszlopPosYMin = topRight.y + 4;
+		oszlopPosYMin = bottomRight.y + 4;
 
 		Debug.Log(" elsoOszlopX " + elsoOszlopX + "  oszlopPosYMax "+ oszlopPosYMax + "  oszlopPosYMin "+oszlopPosYMin);
 	}
@@ -86,7 +86,7 @@ public class FlappyBoneyScript : MonoBehaviour
 
     private void palyaKezdes()
     {
-        szamlaloAtrepultdDb = 0;
+        szamlaloAtrepultDb = 0;
 
         // Any pipes from an earlier round are destroyed before new ones are spawned into the same
         // slots.
@@ -114,13 +114,13 @@ public class FlappyBoneyScript : MonoBehaviour
         // right.
         for (int i = 0; i < oszlopTombHossz/2; i++)
         {
-            float s = UnityEngine.Random.Range(oszlopPosYMin, oszlopPosYMax);
+            float oszlopY = UnityEngine.Random.Range(oszlopPosYMin, oszlopPosYMax);
 
-            Debug.Log("    s " + s);
-            oszlopok[i *2] = Instantiate(csoFENTPrefab, new Vector3(elsoOszlopX + i * oszlopTavolsagX, s, karakterZ + 3.2f), oszlopRot) as GameObject;
+            Debug.Log("    s " + oszlopY);
+            oszlopok[i *2] = Instantiate(csoFENTPrefab, new Vector3(elsoOszlopX + i * oszlopTavolsagX, oszlopY, karakterZ + 3.2f), oszlopRot) as GameObject;
 			oszlopok[i *2].GetComponent<Rigidbody> ().isKinematic = true;
 
-            oszlopok[i *2 + 1] = Instantiate(csoLENTPrefab, new Vector3(elsoOszlopX + i * oszlopTavolsagX, s - oszlopTavolsagY, karakterZ + 3.2f), oszlopRot) as GameObject;
+            oszlopok[i *2 + 1] = Instantiate(csoLENTPrefab, new Vector3(elsoOszlopX + i * oszlopTavolsagX, oszlopY - oszlopTavolsagY, karakterZ + 3.2f), oszlopRot) as GameObject;
             oszlopok[i *2 + 1].GetComponent<Rigidbody>().isKinematic = true;
         }
 
@@ -177,7 +177,7 @@ public class FlappyBoneyScript : MonoBehaviour
 		karakter.transform.rotation = Quaternion.Euler(karakterKezdoRot.x, karakterKezdoRot.y, karakterKezdoRot.z);
 		karakter.GetComponent<Rigidbody>().isKinematic = true;
 
-		athaladtDbText.text = szamlaloAtrepultdDb  + string.Empty;
+		athaladtDbText.text = szamlaloAtrepultDb  + string.Empty;
 
 		startSprite.gameObject.SetActive (true);
 
@@ -230,8 +230,8 @@ public class FlappyBoneyScript : MonoBehaviour
 
         // Integer division rewards only full tens: 25 passes give 2 times the multiplier in XP and
         // twice that in coins.
-        startText.text = "Game Over\nYou got " + ((szamlaloAtrepultdDb / 10) * EtetosScript.tapasztalatSzorzo) +
-                           " XP\nand " + ((szamlaloAtrepultdDb / 10) * EtetosScript.tapasztalatSzorzo)*2 + " coins.";
+        startText.text = "Game Over\nYou got " + ((szamlaloAtrepultDb / 10) * EtetosScript.tapasztalatSzorzo) +
+                           " XP\nand " + ((szamlaloAtrepultDb / 10) * EtetosScript.tapasztalatSzorzo)*2 + " coins.";
         
     }
 
@@ -249,11 +249,11 @@ public class FlappyBoneyScript : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        szamlaloAtrepultdDb++;
-		athaladtDbText.text = szamlaloAtrepultdDb  + string.Empty;
+        szamlaloAtrepultDb++;
+		athaladtDbText.text = szamlaloAtrepultDb  + string.Empty;
 
         // Rewards are granted live on each tenth pass, matching the total shown at game over.
-        if (szamlaloAtrepultdDb % 10 == 0)
+        if (szamlaloAtrepultDb % 10 == 0)
         {
             EtetosScript.emberke.tapasztalatSzerzes(1* EtetosScript.tapasztalatSzorzo);
             EtetosScript.aktCoinModosult(EtetosScript.aktCoin + 1 * EtetosScript.tapasztalatSzorzo * 2);
@@ -264,7 +264,7 @@ public class FlappyBoneyScript : MonoBehaviour
             hangok[2].Play();
         }
 
-        Debug.Log(" athaladt! " + szamlaloAtrepultdDb + ".-on");
+        Debug.Log(" athaladt! " + szamlaloAtrepultDb + ".-on");
     }
 
     private int idoSzamlalo = 0;
@@ -322,18 +322,18 @@ public class FlappyBoneyScript : MonoBehaviour
                 {
                     // The previous pair index wraps around: for index 0 this gives (0 - 1 + 10) %
                     // 10 = 9.
-                    int elozoHatterIndex = (kovetkezoAmiEltunikOszlop - 1 + (oszlopTombHossz /2))% (oszlopTombHossz / 2);
+                    int elozoOszlopIndex = (kovetkezoAmiEltunikOszlop - 1 + (oszlopTombHossz /2))% (oszlopTombHossz / 2);
 
-                    Debug.Log(" elozo " + elozoHatterIndex);
+                    Debug.Log(" elozo " + elozoOszlopIndex);
 
-                    float hely = oszlopok[elozoHatterIndex * 2].transform.position.x;
+                    float hely = oszlopok[elozoOszlopIndex * 2].transform.position.x;
 
-                    float s = UnityEngine.Random.Range(oszlopPosYMin, oszlopPosYMax);
+                    float oszlopY = UnityEngine.Random.Range(oszlopPosYMin, oszlopPosYMax);
 
                     // The pair that left the screen is moved 14 units past the previous pair,
                     // keeping the spacing even.
-                    oszlopok[kovetkezoAmiEltunikOszlop * 2].transform.position = new Vector3(hely + oszlopTavolsagX, s, karakterZ + 3.2f);
-                    oszlopok[kovetkezoAmiEltunikOszlop * 2 + 1].transform.position = new Vector3(hely + oszlopTavolsagX, s - oszlopTavolsagY, karakterZ + 3.2f);
+                    oszlopok[kovetkezoAmiEltunikOszlop * 2].transform.position = new Vector3(hely + oszlopTavolsagX, oszlopY, karakterZ + 3.2f);
+                    oszlopok[kovetkezoAmiEltunikOszlop * 2 + 1].transform.position = new Vector3(hely + oszlopTavolsagX, oszlopY - oszlopTavolsagY, karakterZ + 3.2f);
 
                     // Advances the recycle index cyclically through pairs 0 to 9.
                     kovetkezoAmiEltunikOszlop = (kovetkezoAmiEltunikOszlop + 1) % (oszlopTombHossz/2);
@@ -363,7 +363,7 @@ public class FlappyBoneyScript : MonoBehaviour
 
 		startSprite.gameObject.SetActive (false);
 
-		athaladtDbText.text = szamlaloAtrepultdDb  + string.Empty;
+		athaladtDbText.text = szamlaloAtrepultDb  + string.Empty;
     }
 
     void visszaGombTapp()

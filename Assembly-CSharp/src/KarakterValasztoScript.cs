@@ -49,9 +49,9 @@ public class KarakterValasztoScript : MonoBehaviour {
 	{
 		// World point of the screen's top-left corner at depth 10. The bounds keep 80% of its x,
 		// e.g. x=-5 gives -4 and 4. The mirroring assumes the camera is centred on x=0.
-		Vector3 weirdCamPos = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height,10));
+		Vector3 topLeft = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height,10));
 		
-		balSzele=weirdCamPos.x-weirdCamPos.x*0.2f;
+		balSzele=topLeft.x-topLeft.x*0.2f;
 		jobbSzele=-1f*balSzele;
 		
 		Debug.Log(" balSzele "+balSzele+"    jobbSzele  "+jobbSzele);
@@ -115,9 +115,7 @@ public class KarakterValasztoScript : MonoBehaviour {
 					
 					if(emberkeJson!=String.Empty)
 					{
-						// This instance is replaced straight away by the deserialized one.
-						EmberkeAdataiMenteshez mm = new EmberkeAdataiMenteshez ( false );
-						mm =   Newtonsoft.Json.JsonConvert.DeserializeObject<EmberkeAdataiMenteshez>( emberkeJson);
+						EmberkeAdataiMenteshez mm = Newtonsoft.Json.JsonConvert.DeserializeObject<EmberkeAdataiMenteshez>( emberkeJson);
 
 						
 						( (valasztoGombok [i].transform.Find("ruhasKarakter"))).gameObject.SetActive(true);
@@ -197,7 +195,7 @@ public class KarakterValasztoScript : MonoBehaviour {
 			// "aktCoin" value read at confirm time.
 			if(EtetosScript.aktCoin>=deleteAra)
 			{
-				WarningWindow ww=new WarningWindow("Delete it now for "+deleteAra+" coins",()=>
+				new WarningWindow("Delete it now for "+deleteAra+" coins",()=>
 			    {
 					// Only the character is removed. "slotUnlock" stays, so the slot shows as
 					// "new" and need not be bought again.
@@ -209,8 +207,8 @@ public class KarakterValasztoScript : MonoBehaviour {
 				},"DELETE");	
 				// Relabels the cancel button of the window just created. An object with this tag
 				// must exist.
-				GameObject egggombok=GameObject.FindGameObjectWithTag("cancelButtonWARNING");
-						egggombok.GetComponentInChildren<tk2dTextMesh>().text="cancel";
+				GameObject cancelGomb=GameObject.FindGameObjectWithTag("cancelButtonWARNING");
+						cancelGomb.GetComponentInChildren<tk2dTextMesh>().text="cancel";
 			}
 			else
 			{
@@ -245,7 +243,7 @@ public class KarakterValasztoScript : MonoBehaviour {
 		}
 		else if(EtetosScript.aktCoin>=unlockAra*azon)
 		{
-			WarningWindow ww=new WarningWindow("Buy it now for "+(unlockAra*azon)+" coins",()=>
+			new WarningWindow("Buy it now for "+(unlockAra*azon)+" coins",()=>
 			    {
 					// Any value other than -1 marks the slot as unlocked.
 					PlayerPrefs.SetInt("slotUnlock"+azon,1);
@@ -255,8 +253,8 @@ public class KarakterValasztoScript : MonoBehaviour {
                     coinKiirasFrissit();
 
 			},"BUY");	
-			GameObject egggombok=GameObject.FindGameObjectWithTag("cancelButtonWARNING");
-					egggombok.GetComponentInChildren<tk2dTextMesh>().text="cancel";
+			GameObject cancelGomb=GameObject.FindGameObjectWithTag("cancelButtonWARNING");
+					cancelGomb.GetComponentInChildren<tk2dTextMesh>().text="cancel";
 		}
 		else
 		{
@@ -279,28 +277,28 @@ public class KarakterValasztoScript : MonoBehaviour {
 		mindentLecsupaszit();
 		tipusValasztoCameraAnchor.gameObject.SetActive(true);
 		
-		EmberkeAdataiMenteshez ee=new EmberkeAdataiMenteshez (false);
-		ee.felvett0=-1;
-		ee.felvett1=-1;
-		ee.felvett2=-1;
-		ee.felvett3=-1;
-		ee.felvett4=-1;
-		ee.felvett5=-1;
-		ee.felvett6=-1;
+		EmberkeAdataiMenteshez mm=new EmberkeAdataiMenteshez (false);
+		mm.felvett0=-1;
+		mm.felvett1=-1;
+		mm.felvett2=-1;
+		mm.felvett3=-1;
+		mm.felvett4=-1;
+		mm.felvett5=-1;
+		mm.felvett6=-1;
 		
-		foreach (tk2dSlicedSprite sss in tipusValasztoCameraAnchor.GetComponentsInChildren<tk2dSlicedSprite>()) {
+		foreach (tk2dSlicedSprite tipusGomb in tipusValasztoCameraAnchor.GetComponentsInChildren<tk2dSlicedSprite>()) {
 			int aktNev=-1;
-			if(int.TryParse(sss.name,out aktNev))
+			if(int.TryParse(tipusGomb.name,out aktNev))
 			{
 				
 				
-				// One ee object is reused: its karakterAzon is set per preview before each
+				// One mm object is reused: its karakterAzon is set per preview before each
 				// refresh.
-				ee.karakterAzon=aktNev;
-				Debug.Log(". . . . .  mm.karakterAzon "+ee.karakterAzon);
-				(sss.transform.Find("ruhasKarakter")).GetComponent<kiegBeallitoScript>().adottraFrissit(ee); 
+				mm.karakterAzon=aktNev;
+				Debug.Log(". . . . .  mm.karakterAzon "+mm.karakterAzon);
+				(tipusGomb.transform.Find("ruhasKarakter")).GetComponent<kiegBeallitoScript>().adottraFrissit(mm); 
 				
-				(sss.transform.Find( "infoTextMesh")).GetComponent<tk2dTextMesh>().text=string.Empty;
+				(tipusGomb.transform.Find( "infoTextMesh")).GetComponent<tk2dTextMesh>().text=string.Empty;
 			}
 		}
 	}
@@ -309,9 +307,9 @@ public class KarakterValasztoScript : MonoBehaviour {
 	/// Creates a new character of the tapped type in aktSlotAzon. It first resets the global item
 	/// keys, then sets the selection and name, then saves.
 	/// </summary>
-	private void tipusValasztoGombMegnyomasa(tk2dUIItem iii)
+	private void tipusValasztoGombMegnyomasa(tk2dUIItem item)
 	{
-		int aktTipus=int.Parse((iii.name));
+		int aktTipus=int.Parse((item.name));
 		
 		EtetosScript.emberke.alapBeallitas(aktTipus);
 		

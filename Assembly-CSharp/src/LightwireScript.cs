@@ -2,20 +2,20 @@ using UnityEngine;
 
 public class LightwireScript : MonoBehaviour {
   public int repeatTime = 10;
-  private Renderer[] lightsGOArr;
+  private Renderer[] lightsRendererArr;
   private int lightCount;
   private bool[] lightsBoolArr;
   private int elapsedTime;
   // Use this for initialization
   void Start () {
-    lightsGOArr = this.transform.GetComponentsInChildren<Renderer>();
-    lightCount = lightsGOArr.Length;
+    lightsRendererArr = this.transform.GetComponentsInChildren<Renderer>();
+    lightCount = lightsRendererArr.Length;
     lightsBoolArr = new bool[lightCount];
   }
 
   void setLightsFromBoolArr() {
     for(int i = 0; i < lightCount; i++) {
-      lightsGOArr[i].gameObject.SetActive(lightsBoolArr[i]);
+      lightsRendererArr[i].gameObject.SetActive(lightsBoolArr[i]);
     }
   }
 	

@@ -79,13 +79,13 @@ public class TojasGyujtoScript : MonoBehaviour {
 
 	private void jobbEsBalSzeleBeallitasa()
 	{
-		Vector3 weirdCamPos = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height,10));
+		Vector3 topLeft = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height,10));
 		
-		balSzele=weirdCamPos.x-weirdCamPos.x*0.2f;
+		balSzele=topLeft.x-topLeft.x*0.2f;
 		jobbSzele=-1f*balSzele;
-		tojasLetrejonY=weirdCamPos.y;
+		tojasLetrejonY=topLeft.y;
 		// Starts the character at half the top edge's height below the centre.
-		karakterPosAlap=new Vector3(0,-weirdCamPos.y*(0.5f),-1);
+		karakterPosAlap=new Vector3(0,-topLeft.y*(0.5f),-1);
 		karakterPos=karakterPosAlap;
 		Debug.Log(" balSzele "+balSzele+"    jobbSzele  "+jobbSzele+"  tojasLetrejonY "+tojasLetrejonY);
 	}
@@ -309,7 +309,7 @@ public class TojasGyujtoScript : MonoBehaviour {
 					if(EtetosScript.vanHang)
 					{
 						// A footstep plays every 13th step of a continuous move.
-						if(mozdulGyorsitas%((int)13)==0)
+						if(mozdulGyorsitas%13==0)
 						{
 							lepesHangok[UnityEngine.Random.Range(0,lepesHangok.Length)].Play();
 						}

@@ -43,7 +43,7 @@ public class Emberke : MonoBehaviour {
     {
         // Returns experience as a percent of the current level's cap. For example, 5 of 20 gives
         // 25.
-        return (float)tapasztalat / ((float)maxTapasztalatAdottLevelnel / 100f);
+        return tapasztalat / (maxTapasztalatAdottLevelnel / 100f);
     }
     public string getWc()
     {
@@ -57,45 +57,45 @@ public class Emberke : MonoBehaviour {
     /// </summary>
     public bool elfogadjaEATevekenyseget(int tevekenysegAzon)
     {
-        if(tevekenysegAzon == 2 || tevekenysegAzon == 0)
+        if(tevekenysegAzon == EtetosScript.ALLAPOTESZIK || tevekenysegAzon == EtetosScript.ALLAPOTALAP)
         {
             return true;
         }
-        else if (tevekenysegAzon == 1 && faradtsag < elutasitasiHatar)
+        else if (tevekenysegAzon == EtetosScript.ALLAPOTALSZIK && faradtsag < elutasitasiHatar)
         {
             return false;
         }
-        else if (tevekenysegAzon == 4 && koszossag < elutasitasiHatar)
+        else if (tevekenysegAzon == EtetosScript.ALLAPOTFURDIK && koszossag < elutasitasiHatar)
         {
             return false;
         }
-        else if (tevekenysegAzon == 5 && wc < elutasitasiHatar)
+        else if (tevekenysegAzon == EtetosScript.ALLAPOTWC && wc < elutasitasiHatar)
         {
             return false;
         }
-        else if (tevekenysegAzon == 1 && faradtsag == maxFaradtsag)
+        else if (tevekenysegAzon == EtetosScript.ALLAPOTALSZIK && faradtsag == maxFaradtsag)
         {
             return true;
         }
-        else if (tevekenysegAzon == 4 && koszossag == maxKosz)
+        else if (tevekenysegAzon == EtetosScript.ALLAPOTFURDIK && koszossag == maxKosz)
         {
             return true;
         }
-        else if (tevekenysegAzon == 5 && wc == maxWc)
+        else if (tevekenysegAzon == EtetosScript.ALLAPOTWC && wc == maxWc)
         {
             return true;
         }
-        else if (faradtsag == maxFaradtsag && tevekenysegAzon != 1)
+        else if (faradtsag == maxFaradtsag && tevekenysegAzon != EtetosScript.ALLAPOTALSZIK)
         {
             EtetosScript.fejeFoleStringBeirasa("I need sleep");
             return false;
         }
-        else if (koszossag == maxKosz && tevekenysegAzon != 4)
+        else if (koszossag == maxKosz && tevekenysegAzon != EtetosScript.ALLAPOTFURDIK)
         {
             EtetosScript.fejeFoleStringBeirasa("I need bath");
             return false;
         }
-        else if (wc == maxWc && tevekenysegAzon != 5)
+        else if (wc == maxWc && tevekenysegAzon != EtetosScript.ALLAPOTWC)
         {
             EtetosScript.fejeFoleStringBeirasa("I need toilet");
             return false;
@@ -312,7 +312,7 @@ public class Emberke : MonoBehaviour {
 		} 
         if (levelUp)
         {
-            WarningWindow wAlert = new WarningWindow("Well done!\nLevel up");
+            new WarningWindow("Well done!\nLevel up");
             // Each level-up gives 25 coins, even when two levels are gained at once.
             EtetosScript.aktCoinModosult(EtetosScript.aktCoin + 25); // jutalom coin
             for (int i = 1; i<=3; i++)

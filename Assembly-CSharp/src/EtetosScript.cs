@@ -79,7 +79,7 @@ public class EtetosScript : MonoBehaviour
     public tk2dCameraAnchor getSupriseCameraAnchor;
     public tk2dSlicedSprite tapasztalatJelzoAlap;
     public tk2dTiledSprite tapasztalatJelzoCsik;
-    private int tapasztalatJelzoAlapkHossz = 720;
+    private int tapasztalatJelzoAlapHossz = 720;
     private int tapasztalatJelzoAlapMagassag = 70;
     public tk2dSlicedSprite mozgatottFurdes;
     private int furdesSzamlalo;
@@ -194,7 +194,7 @@ public class EtetosScript : MonoBehaviour
     private const int HALO = 5;
 
     private const int valasztottKiegBUTORAzon = 7;
-    private const int dec = 10;
+    private const int sirasHatar = 10;
 
     private bool adatokatMutat = false;
 
@@ -290,7 +290,7 @@ public class EtetosScript : MonoBehaviour
         emberke.lementettBeallitas();
         // The coins default to 100 if no saved value exists.
         aktCoin = PlayerPrefs.GetInt("aktCoin", 100);
-        aktAllapot = PlayerPrefs.GetInt("aktAllapot", 0);
+        aktAllapot = PlayerPrefs.GetInt("aktAllapot", ALLAPOTALAP);
         // A character saved while asleep is placed in the bedroom. Any other saved state is reset
         // to idle in the living room.
         if (aktAllapot == ALLAPOTALSZIK)
@@ -470,7 +470,7 @@ public class EtetosScript : MonoBehaviour
         mindentLecsupaszit();
         // The recording runs for 500 steps: the character listens for 250, plays back the clip for
         // 250, and then the microphone stops and the room is refreshed.
-        t = 500;
+        mikrofonSzamlalo = 500;
         mikrofonBe = true;
         // Music and sound are switched off in memory during recording. Their saved settings are
         // read back when the recording ends.
@@ -743,7 +743,7 @@ public class EtetosScript : MonoBehaviour
     int felkelesSzamlalo;
     int wcreSzamlalo;
     int vizSzamlalo;
-    int t;
+    int mikrofonSzamlalo;
 
     void keljFel()
     {
@@ -917,7 +917,7 @@ public class EtetosScript : MonoBehaviour
             coinKiirasFrissit();
             if (Advertisement.IsReady())
             {
-                WarningWindow wwind = new WarningWindow("Thank you for coming back.\nIf you watch the advertisement, you will get 2x bonus coins.", () =>
+                new WarningWindow("Thank you for coming back.\nIf you watch the advertisement, you will get 2x bonus coins.", () =>
                 {
                     ShowOptions options = new ShowOptions();
                     options.resultCallback = result =>
@@ -935,7 +935,7 @@ public class EtetosScript : MonoBehaviour
             }
             else
             {
-                WarningWindow wwind = new WarningWindow("Thank you for coming back.\nYour reward is 20 coins!");
+                new WarningWindow("Thank you for coming back.\nYour reward is 20 coins!");
             }
         }
 
@@ -962,7 +962,7 @@ public class EtetosScript : MonoBehaviour
             UnityEngine.Debug.Log("login for picture ");
             if (!FB.IsLoggedIn)
             {
-                WarningWindow wwind = new WarningWindow("You can hang your Facebook profile picture on the wall!", () =>
+                new WarningWindow("You can hang your Facebook profile picture on the wall!", () =>
                 {
                     loginlogout();
                 }, "Login");
@@ -972,12 +972,12 @@ public class EtetosScript : MonoBehaviour
         }
         if (mikrofonBe)
         {
-            if (t>0)
+            if (mikrofonSzamlalo>0)
             {
-                t--;
+                mikrofonSzamlalo--;
                 // Halfway through, the recorded clip is played and the talk animation replaces the
                 // listen pose.
-                if (t == 250)
+                if (mikrofonSzamlalo == 250)
                 {
                     GetComponent<AudioSource>().Play();
                     for (int i = 0; i < animBoolok.Length; i++)
@@ -997,7 +997,7 @@ public class EtetosScript : MonoBehaviour
                         animSOK[j].SetBool("ListenBool", false);
                     }
                 }
-                if (t == 0)
+                if (mikrofonSzamlalo == 0)
                 {
                     Microphone.End(null);
                     mikrofonBe = false;
@@ -1070,8 +1070,7 @@ public class EtetosScript : MonoBehaviour
             }
         }
 
-        DateTime conOut;
-        DateTime conOutRateUsDateOut;
+        DateTime szunetDatum;
         DateTime rateusDate;
         if (!showSuprise &&
             !showCrownSuprise &&
@@ -1079,19 +1078,19 @@ public class EtetosScript : MonoBehaviour
             PlayerPrefs.GetInt("vanEmberke", 0) == 1
             && GameObject.FindGameObjectWithTag("warningwindow") == null
             && !nevMegadasaCameraAnchor.gameObject.activeSelf
-            && DateTime.TryParse(PlayerPrefs.GetString("24hourCoin", "x"), out conOut))
+            && DateTime.TryParse(PlayerPrefs.GetString("24hourCoin", "x"), out szunetDatum))
         {
 
             // The rate prompt needs at least 10 hours since the last pause. With no prior ask, it
             // shows the plain prompt. Once an ask date exists, the next prompt waits 48 hours and
             // pays 50 coins.
-            if (conOut.AddHours(10) < DateTime.Now)
+            if (szunetDatum.AddHours(10) < DateTime.Now)
             {
                 if (GameObject.FindGameObjectWithTag("rateuswindow") == null
                 && PlayerPrefs.GetInt("neverAgainRate", 0) == 0
-                && !DateTime.TryParse(PlayerPrefs.GetString("rateAskDate", "x"), out conOutRateUsDateOut))
+                && !DateTime.TryParse(PlayerPrefs.GetString("rateAskDate", "x"), out rateusDate))
                 {
-                    rateUsWindow ruw = new rateUsWindow("Rate this app!", "market://details?id=com.example.blockybro", () => { }, "rateAskDate", () => { }, "neverAgainRate", () => { });
+                    new rateUsWindow("Rate this app!", "market://details?id=com.example.blockybro", () => { }, "rateAskDate", () => { }, "neverAgainRate", () => { });
                 }
                 else
                 if (GameObject.FindGameObjectWithTag("rateuswindow") == null
@@ -1099,7 +1098,7 @@ public class EtetosScript : MonoBehaviour
                 && DateTime.TryParse(PlayerPrefs.GetString("rateAskDate", "x"), out rateusDate)
                 && rateusDate.AddHours(48) < DateTime.Now)
                 {
-                    rateUsWindow ruw = new rateUsWindow("Rate this app for 50 coins!", "market://details?id=com.example.blockybro", () =>
+                    new rateUsWindow("Rate this app for 50 coins!", "market://details?id=com.example.blockybro", () =>
                     {
                         aktCoinModosult(aktCoin + 50);
                         coinKiirasFrissit();
@@ -1128,7 +1127,7 @@ public class EtetosScript : MonoBehaviour
             
             // The recording notice is shown once. The flag is saved right after the window is
             // created.
-            WarningWindow warningWindow = new WarningWindow("This application can record Your voice and play back to You with funny effects.");
+            new WarningWindow("This application can record Your voice and play back to You with funny effects.");
             PlayerPrefs.SetInt("visszabeszelhetMUTAT", 1);
         }
 
@@ -1194,11 +1193,11 @@ public class EtetosScript : MonoBehaviour
         {
             if (aktAllapot != ALLAPOTALSZIK && lefekvesSzamlalo == 0 && felkelesSzamlalo == 0 && wcreSzamlalo == 0 && szobaValtasSzamlalo == 0)
             {
-                int willywilly = UnityEngine.Random.Range(0, 11);
+                int randomReakcio = UnityEngine.Random.Range(0, 11);
                 // Priority order: full tiredness gives the tired pose first. Otherwise the
                 // character may show the need to pee (wc > 90, 4 chances in 11), yawn (tiredness >
                 // 90, 3 in 11) or cry (mood below 10, 3 in 11), and otherwise plays a plain idle.
-                if (aktAllapot == ALLAPOTALAP && emberke.getFaradtsagInt() == 100 && felAllasUtanLejatszandoAnimBoolja == string.Empty && !mikrofonBe)
+                if (aktAllapot == ALLAPOTALAP && emberke.getFaradtsagInt() == emberke.maxFaradtsag && felAllasUtanLejatszandoAnimBoolja == string.Empty && !mikrofonBe)
                 {
                     for (int j = 0; j < animSOK.Length; j++)
                     {
@@ -1208,7 +1207,7 @@ public class EtetosScript : MonoBehaviour
                     boolTimer = boolTimerSzamol;
                 }
 
-                else if (aktAllapot == ALLAPOTALAP && emberke.getWcInt() > 90 && willywilly > 6 && felAllasUtanLejatszandoAnimBoolja == string.Empty && !mikrofonBe)
+                else if (aktAllapot == ALLAPOTALAP && emberke.getWcInt() > 90 && randomReakcio > 6 && felAllasUtanLejatszandoAnimBoolja == string.Empty && !mikrofonBe)
                 {
                     for (int j = 0; j < animSOK.Length; j++)
                     {
@@ -1218,7 +1217,7 @@ public class EtetosScript : MonoBehaviour
                     boolTimer = boolTimerSzamol;
                 }
 
-                else if (aktAllapot == ALLAPOTALAP && emberke.getFaradtsagInt() > 90 && willywilly < 3 && willywilly < 7 && felAllasUtanLejatszandoAnimBoolja == string.Empty && !mikrofonBe)
+                else if (aktAllapot == ALLAPOTALAP && emberke.getFaradtsagInt() > 90 && randomReakcio < 3 && randomReakcio < 7 && felAllasUtanLejatszandoAnimBoolja == string.Empty && !mikrofonBe)
                 {
                     for (int j = 0; j < animSOK.Length; j++)
                     {
@@ -1231,7 +1230,7 @@ public class EtetosScript : MonoBehaviour
                     }
                 }
 
-                else if (aktAllapot == ALLAPOTALAP && emberke.getKedvInt() < dec && willywilly < 3 && felAllasUtanLejatszandoAnimBoolja == string.Empty && !mikrofonBe)
+                else if (aktAllapot == ALLAPOTALAP && emberke.getKedvInt() < sirasHatar && randomReakcio < 3 && felAllasUtanLejatszandoAnimBoolja == string.Empty && !mikrofonBe)
                 {
                     for (int j = 0; j < animSOK.Length; j++)
                     {
@@ -1320,21 +1319,21 @@ public class EtetosScript : MonoBehaviour
                     // For the first 20 steps, both doors swing 3 degrees per step, in a direction
                     // set by the walking direction. Doors of the garden room start 90 degrees
                     // further round.
-                    ajtoHonnan.transform.localRotation = Quaternion.Euler(270, 0 - ((utonVanSzoba < aktSzobaAzon) ? -1 : 1) * szobaValtasSzamlalo * 3 + ((aktSzobaAzon == 0) ? (90) : 0), 0);
-                    ajtoHova.transform.localRotation = Quaternion.Euler(270, 0 - ((utonVanSzoba < aktSzobaAzon) ? -1 : 1) * szobaValtasSzamlalo * 3 + ((utonVanSzoba == 0) ? (90) : 0), 0);
+                    ajtoHonnan.transform.localRotation = Quaternion.Euler(270, 0 - ((utonVanSzoba < aktSzobaAzon) ? -1 : 1) * szobaValtasSzamlalo * 3 + ((aktSzobaAzon == KERT) ? (90) : 0), 0);
+                    ajtoHova.transform.localRotation = Quaternion.Euler(270, 0 - ((utonVanSzoba < aktSzobaAzon) ? -1 : 1) * szobaValtasSzamlalo * 3 + ((utonVanSzoba == KERT) ? (90) : 0), 0);
                 }
                 if (szobaValtasSzamlalo > 80)
                 {
                     // After step 80, the destination door swings back, starting from ±60 degrees
                     // and continuing by 3 degrees per step.
-                    ajtoHova.transform.localRotation = Quaternion.Euler(270, ((utonVanSzoba < aktSzobaAzon) ? (-60 + szobaValtasSzamlalo * -3) : (60 + szobaValtasSzamlalo * 3)) + ((utonVanSzoba == 0) ? (90) : 0), 0);
+                    ajtoHova.transform.localRotation = Quaternion.Euler(270, ((utonVanSzoba < aktSzobaAzon) ? (-60 + szobaValtasSzamlalo * -3) : (60 + szobaValtasSzamlalo * 3)) + ((utonVanSzoba == KERT) ? (90) : 0), 0);
                 }
 
                 // The house slides from its start position to the target room over 100 steps, 1%
                 // of the distance per step. On z it arcs out and back: the offset grows by 0.06
                 // per step to +3 at step 50, then shrinks back to 0 at step 100.
                 hazAktualisPos = new Vector3(hazValtaskorIndultPos.x + szobaValtasSzamlalo * (hazCelPos.x - hazValtaskorIndultPos.x) / 100.0f,
-                hazValtaskorIndultPos.y + szobaValtasSzamlalo * (hazCelPos.y - hazValtaskorIndultPos.y) / 100.0f + ((utonVanSzoba == 0 && szobaValtasSzamlalo > 60 ) || (aktSzobaAzon == 0 && szobaValtasSzamlalo < 40) ? kertSzobaMagassagKulonbseg : 0),
+                hazValtaskorIndultPos.y + szobaValtasSzamlalo * (hazCelPos.y - hazValtaskorIndultPos.y) / 100.0f + ((utonVanSzoba == KERT && szobaValtasSzamlalo > 60 ) || (aktSzobaAzon == KERT && szobaValtasSzamlalo < 40) ? kertSzobaMagassagKulonbseg : 0),
                 hazValtaskorIndultPos.z - ((szobaValtasSzamlalo > 50 ? szobaValtasSzamlalo - 100 : szobaValtasSzamlalo) * ((szobaValtasSzamlalo > 50) ? 3.0f : -3.0f) / 50.0f));
                 hazGameObject.transform.position = hazAktualisPos;
                 if (szobaValtasSzamlalo < 50)
@@ -2270,7 +2269,7 @@ public class EtetosScript : MonoBehaviour
                 // Seconds until tiredness reaches its maximum: the remaining points × 12 minutes ×
                 // 60. For example, 30 points left gives 21600 s. It is skipped when the character
                 // is already at the maximum.
-                int logNumberTired = EtceteraAndroid.scheduleNotification((long)((emberke.maxFaradtsag - emberke.getFaradtsagInt()) * faradtsagPluszPercben * 60), "Blocky Bro", "I'm very tired. I want to sleep.", "Blocky Bro needs you!", string.Empty);
+                int logNumberTired = EtceteraAndroid.scheduleNotification((emberke.maxFaradtsag - emberke.getFaradtsagInt()) * faradtsagPluszPercben * 60, "Blocky Bro", "I'm very tired. I want to sleep.", "Blocky Bro needs you!", string.Empty);
                 PlayerPrefs.SetInt("noti0", logNumberTired);
                 szamolo++;
             }
@@ -2283,7 +2282,7 @@ public class EtetosScript : MonoBehaviour
 
                 // The delay is the remaining dirt points × koszPluszPercben (2) minutes, in
                 // seconds. For example, 50 points gives 6000 s.
-                int logNumberBath = EtceteraAndroid.scheduleNotification((long)((emberke.maxKosz - emberke.getKoszossagInt()) * koszPluszPercben * 60), "Blocky Bro", "I need a bath.", "Blocky Bro needs you!", string.Empty);
+                int logNumberBath = EtceteraAndroid.scheduleNotification((emberke.maxKosz - emberke.getKoszossagInt()) * koszPluszPercben * 60, "Blocky Bro", "I need a bath.", "Blocky Bro needs you!", string.Empty);
                 PlayerPrefs.SetInt("noti1", logNumberBath);
                 szamolo++;
             }
@@ -2296,7 +2295,7 @@ public class EtetosScript : MonoBehaviour
             {
 
                 // The delay is the remaining toilet points × 3 minutes, in seconds.
-                int logNumberToilet = EtceteraAndroid.scheduleNotification((long)((emberke.maxWc - emberke.getWcInt()) * wcPluszPercben * 60), "Blocky Bro", "I need to use the toilet. Hurry!", "Blocky Bro needs you!", string.Empty);
+                int logNumberToilet = EtceteraAndroid.scheduleNotification((emberke.maxWc - emberke.getWcInt()) * wcPluszPercben * 60, "Blocky Bro", "I need to use the toilet. Hurry!", "Blocky Bro needs you!", string.Empty);
                 PlayerPrefs.SetInt("noti2", logNumberToilet);
                 szamolo++;
             }
@@ -2309,7 +2308,7 @@ public class EtetosScript : MonoBehaviour
             {
 
                 // The delay is the remaining hunger points × 3 minutes, in seconds.
-                int logNumberEating = EtceteraAndroid.scheduleNotification((long)((emberke.maxEhseg - emberke.getEhsegInt()) * ehsegPluszPercben * 60), "Blocky Bro", "I'm very hungry. Give me some food.", "Blocky Bro needs you!", string.Empty);
+                int logNumberEating = EtceteraAndroid.scheduleNotification((emberke.maxEhseg - emberke.getEhsegInt()) * ehsegPluszPercben * 60, "Blocky Bro", "I'm very hungry. Give me some food.", "Blocky Bro needs you!", string.Empty);
                 PlayerPrefs.SetInt("noti3", logNumberEating);
                 szamolo++;
             }
@@ -2323,7 +2322,7 @@ public class EtetosScript : MonoBehaviour
 
                 // Mood falls towards zero, so the delay uses the current mood itself: mood × 2
                 // minutes, in seconds. It is skipped when mood is already 0.
-                int logNumberSad = EtceteraAndroid.scheduleNotification((long)(emberke.getKedvInt() * kedvMinuszPercben * 60), "Blocky Bro", "I'm very sad. Play with me.", "Blocky Bro needs you!", string.Empty);
+                int logNumberSad = EtceteraAndroid.scheduleNotification(emberke.getKedvInt() * kedvMinuszPercben * 60, "Blocky Bro", "I'm very sad. Play with me.", "Blocky Bro needs you!", string.Empty);
                 PlayerPrefs.SetInt("noti4", logNumberSad);
                 szamolo++;
             }
@@ -2365,7 +2364,7 @@ public class EtetosScript : MonoBehaviour
     {
         // The garden room is kept active only while its materials are swapped, and is turned off
         // again at the end.
-        szobaGameObject[0].SetActive(true);
+        szobaGameObject[KERT].SetActive(true);
 
 
 
@@ -2418,7 +2417,7 @@ public class EtetosScript : MonoBehaviour
         xmasGardenThingsForMat.GetComponent<Renderer>().materials = targetMaterials;
 
 
-        szobaGameObject[0].SetActive(false);
+        szobaGameObject[KERT].SetActive(false);
     }
     bool started = false;
     /// <summary>
@@ -2438,10 +2437,10 @@ public class EtetosScript : MonoBehaviour
     /// bonus.
     /// </summary>
     private void haJarNekiAkorKapAjandekXPt() {
-        DateTime conOut;
-        if (DateTime.TryParse(PlayerPrefs.GetString("localNotificationXP3", "x"), out conOut))
+        DateTime xpDatum;
+        if (DateTime.TryParse(PlayerPrefs.GetString("localNotificationXP3", "x"), out xpDatum))
         {
-            if (conOut < DateTime.Now)
+            if (xpDatum < DateTime.Now)
             {
                 emberke.tapasztalatSzerzes(3);
                 coinKiirasFrissit();
@@ -2449,12 +2448,12 @@ public class EtetosScript : MonoBehaviour
             }
         }
 
-        DateTime conOut2;
-        if (DateTime.TryParse(PlayerPrefs.GetString("24hourCoin", "x"), out conOut2))
+        DateTime szunetDatum;
+        if (DateTime.TryParse(PlayerPrefs.GetString("24hourCoin", "x"), out szunetDatum))
         {
             // The comparison is by calendar date, not by elapsed hours. Leaving at 23:59 and
             // returning at 00:01 qualifies for the daily bonus.
-            if (conOut2.Day != DateTime.Now.Day || conOut2.Month != DateTime.Now.Month || conOut2.Year != DateTime.Now.Year)
+            if (szunetDatum.Day != DateTime.Now.Day || szunetDatum.Month != DateTime.Now.Month || szunetDatum.Year != DateTime.Now.Year)
             {
                 // The coin count is reloaded from PlayerPrefs before the bonus is flagged.
                 // FixedUpdate then adds to this stored value.
@@ -2486,14 +2485,14 @@ public class EtetosScript : MonoBehaviour
             inappCOINGomb.gameObject.SetActive(true);
             foreach (tk2dSlicedSprite h in kajaScroll.GetComponentsInChildren<tk2dSlicedSprite>())
             {
-                int dada;
+                int hanyadikKaja;
                 // In the food list, children with numeric names below 100 are food indices and get
                 // their price label. Other children are skipped.
-                if (int.TryParse(h.name, out dada))
+                if (int.TryParse(h.name, out hanyadikKaja))
                 {
-                    if (dada < 100)
+                    if (hanyadikKaja < 100)
                     {
-                        h.gameObject.GetComponentInChildren<tk2dTextMesh>().text = kajak[dada, 0] + string.Empty;
+                        h.gameObject.GetComponentInChildren<tk2dTextMesh>().text = kajak[hanyadikKaja, 0] + string.Empty;
                     }
                 }
             }
@@ -2611,7 +2610,7 @@ public class EtetosScript : MonoBehaviour
         hanyadikElem = int.Parse(item.name);
         elemHuzasahozKeszul = true;
         elemHuzasahozLenyomTouchPos = Input.mousePosition;
-        tk2dSlicedSprite tmp=null;
+        tk2dSlicedSprite ikon=null;
         foreach (tk2dSlicedSprite k in item.GetComponentsInChildren<tk2dSlicedSprite>())
         {
 
@@ -2621,11 +2620,11 @@ public class EtetosScript : MonoBehaviour
                 // The child sprite named 100 or higher holds the food icon that is copied to the
                 // dragged sprite.
                 if(nameForNumber >=100)
-                tmp = k;
+                ikon = k;
             }
 
         }
-        mozgatottKaja.GetComponentInChildren<tk2dSprite>().SetSprite(tmp.spriteId);
+        mozgatottKaja.GetComponentInChildren<tk2dSprite>().SetSprite(ikon.spriteId);
     }
 
 
@@ -2664,7 +2663,7 @@ public class EtetosScript : MonoBehaviour
         tk2dTextMesh ar = null;
         tk2dSlicedSprite coin = null;
 
-        tk2dSprite doradsasd = null;
+        tk2dSprite kiegKep = null;
         tk2dSlicedSprite lvl=null;
         foreach (tk2dSlicedSprite k in kiegScroll.GetComponentsInChildren<tk2dSlicedSprite>(true))
         {
@@ -2686,7 +2685,7 @@ public class EtetosScript : MonoBehaviour
                         i++;
                         ar = k.gameObject.GetComponentsInChildren<tk2dTextMesh>(true)[0];
                         
-                        doradsasd = k.gameObject.GetComponentsInChildren<tk2dSprite>(true)[0];
+                        kiegKep = k.gameObject.GetComponentsInChildren<tk2dSprite>(true)[0];
                         foreach (tk2dSlicedSprite j in k.GetComponentsInChildren<tk2dSlicedSprite>(true))
                         {
 
@@ -2708,7 +2707,7 @@ public class EtetosScript : MonoBehaviour
                             }
                         }
                        
-                        doradsasd.SetSprite(kiegTipSpriteName[valasztottKiegTipusAzon,nameForNumber]);
+                        kiegKep.SetSprite(kiegTipSpriteName[valasztottKiegTipusAzon,nameForNumber]);
                         
 
                         // A locked item shows the lock, the coin and the price. An owned item
@@ -2749,7 +2748,7 @@ public class EtetosScript : MonoBehaviour
             {
                 // The "X" (take off) entry is hidden for furniture, since furniture cannot be
                 // worn.
-                if (valasztottKiegTipusAzon == 7 && k.name == "X")
+                if (valasztottKiegTipusAzon == valasztottKiegBUTORAzon && k.name == "X")
                 {
                     k.gameObject.SetActive(false);
                 }
@@ -2860,7 +2859,7 @@ public class EtetosScript : MonoBehaviour
                 // it is placed when it is bought.
                 if (kiegeszitok[valasztottKiegTipusAzon, int.Parse(item.gameObject.name), 2] > 0)
                 {
-                    if (valasztottKiegTipusAzon != 7)//ha butor nem veszunk fel!
+                    if (valasztottKiegTipusAzon != valasztottKiegBUTORAzon)//ha butor nem veszunk fel!
                     {
                         veddFelAKiegeszitot(valasztottKiegTipusAzon, hanyadikKiegeszito);
                     }
@@ -2881,10 +2880,9 @@ public class EtetosScript : MonoBehaviour
                     int ara = kiegeszitok[valasztottKiegTipusAzon, hanyadikKiegeszito, 0];
                     if (aktCoin >= ara)
                     {
-                        WarningWindow wwind;
                         if (valasztottKiegTipusAzon != valasztottKiegBUTORAzon)
                         {
-                            wwind = new WarningWindow("Buy accessory\n" + kiegeszitok[valasztottKiegTipusAzon, hanyadikKiegeszito, 0] + " coins", () =>
+                            new WarningWindow("Buy accessory\n" + kiegeszitok[valasztottKiegTipusAzon, hanyadikKiegeszito, 0] + " coins", () =>
                             {
 
                                 kiegeszitok[valasztottKiegTipusAzon, hanyadikKiegeszito, 2] = 1;
@@ -2906,7 +2904,7 @@ public class EtetosScript : MonoBehaviour
                         }
                         else
                         {
-                            wwind = new WarningWindow("Buy furniture\n" + kiegeszitok[valasztottKiegTipusAzon, hanyadikKiegeszito, 0] + " coins", () =>
+                            new WarningWindow("Buy furniture\n" + kiegeszitok[valasztottKiegTipusAzon, hanyadikKiegeszito, 0] + " coins", () =>
                             {
 
                                 kiegeszitok[valasztottKiegTipusAzon, hanyadikKiegeszito, 2] = 1;
@@ -2925,8 +2923,8 @@ public class EtetosScript : MonoBehaviour
 
                         // The window built just above must expose a "cancelButtonWARNING" tag, or
                         // this lookup returns null.
-                        GameObject gggg = GameObject.FindGameObjectWithTag("cancelButtonWARNING");
-                        gggg.GetComponentInChildren<tk2dTextMesh>().text = "cancel";
+                        GameObject cancelGomb = GameObject.FindGameObjectWithTag("cancelButtonWARNING");
+                        cancelGomb.GetComponentInChildren<tk2dTextMesh>().text = "cancel";
 
                     }
                     else
@@ -2938,7 +2936,7 @@ public class EtetosScript : MonoBehaviour
             else
             {
 
-                WarningWindow wwind = new WarningWindow("Locked\nLevel " + kiegeszitok[valasztottKiegTipusAzon, hanyadikKiegeszito, 1] + " required");
+                new WarningWindow("Locked\nLevel " + kiegeszitok[valasztottKiegTipusAzon, hanyadikKiegeszito, 1] + " required");
             }
         }
         else
@@ -3007,7 +3005,7 @@ public class EtetosScript : MonoBehaviour
         lastColliderName = string.Empty;
         // Room 1 must have a child named "water_anim". Every room switch hides it and stops the
         // water counter.
-        szobaGameObject[1].transform.FindChild("water_anim").GetComponent<Renderer>().enabled = false;
+        szobaGameObject[FURDO].transform.FindChild("water_anim").GetComponent<Renderer>().enabled = false;
         vizSzamlalo = 0;
         // When kellseta is false, or the room is the current one, the switch is made at once
         // without the walking animation.
@@ -3020,7 +3018,7 @@ public class EtetosScript : MonoBehaviour
             felAllasUtanLejatszandoAnimBoolja = "RunBool";
             // hazAktualisPos includes the +0.4 garden lift. It is removed here so the move starts
             // from the ground-level line that hazCelPos also uses.
-            hazValtaskorIndultPos = new Vector3(hazAktualisPos.x, hazAktualisPos.y - ((aktSzobaAzon == 0) ? kertSzobaMagassagKulonbseg: 0f), hazAktualisPos.z);
+            hazValtaskorIndultPos = new Vector3(hazAktualisPos.x, hazAktualisPos.y - ((aktSzobaAzon == KERT) ? kertSzobaMagassagKulonbseg: 0f), hazAktualisPos.z);
             // Each room sits 7.96 units further along x than the one before it. For example, room
             // 5 has its target x at 16.7 − 5 × 7.96 = −23.1.
             hazCelPos = new Vector3(hazAlapPos.x - ujSzAzonosito * oldalraElmozdulasSzobaKozepKozott, hazAlapPos.y, hazAlapPos.z);
@@ -3099,22 +3097,22 @@ public class EtetosScript : MonoBehaviour
         {
             mikrofonButton.gameObject.SetActive(false);
         }
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < szobakSzama; i++)
         {
-            foreach (Animation anii in szobaGameObject[i].GetComponentsInChildren<Animation>(true))
+            foreach (Animation anim in szobaGameObject[i].GetComponentsInChildren<Animation>(true))
             {
                 // Every room animation is rewound to frame 0 and stopped, so props do not stay
                 // mid-animation between visits.
-                anii["Take 001"].time = 0;
-                anii.Sample();
-                anii.Stop();
+                anim["Take 001"].time = 0;
+                anim.Sample();
+                anim.Stop();
 
             }
             szobaGameObject[i].SetActive(false);
         }
         aktSzobaAzon = ujSzAzon;
         szobaGameObject[aktSzobaAzon].SetActive(true);
-        hazAktualisPos = new Vector3(hazAlapPos.x - aktSzobaAzon * oldalraElmozdulasSzobaKozepKozott, hazAlapPos.y + ((aktSzobaAzon == 0) ? kertSzobaMagassagKulonbseg : 0f), hazAlapPos.z);
+        hazAktualisPos = new Vector3(hazAlapPos.x - aktSzobaAzon * oldalraElmozdulasSzobaKozepKozott, hazAlapPos.y + ((aktSzobaAzon == KERT) ? kertSzobaMagassagKulonbseg : 0f), hazAlapPos.z);
         hazGameObject.transform.position = hazAktualisPos;
         if (aktSzobaAzon == (szobakSzama - 1))
         {
@@ -3393,53 +3391,53 @@ public class EtetosScript : MonoBehaviour
             mindentLecsupaszit();
             inappCameraAnchor.gameObject.SetActive(true);
 
-            foreach (tk2dTextMesh id in inappCameraAnchor.GetComponentsInChildren<tk2dTextMesh>())
+            foreach (tk2dTextMesh ttm in inappCameraAnchor.GetComponentsInChildren<tk2dTextMesh>())
             {
-                int asd;
-                if (int.TryParse(id.name, out asd))
+                int nameForNumber;
+                if (int.TryParse(ttm.name, out nameForNumber))
                 {
                     // Text meshes named 10 to 15 show the product names, and 110 to 115 their
                     // prices. The fixed dollar strings are used only while the store has not
                     // provided a localized price.
-                    switch (asd)
+                    switch (nameForNumber)
                     {
                         case 10:
-                            id.text = Unibiller.AllPurchasableItems[0].name;
+                            ttm.text = Unibiller.AllPurchasableItems[0].name;
                             break;
                         case 11:
-                            id.text = Unibiller.AllPurchasableItems[1].name;
+                            ttm.text = Unibiller.AllPurchasableItems[1].name;
                             break;
                         case 12:
-                            id.text = Unibiller.AllPurchasableItems[2].name;
+                            ttm.text = Unibiller.AllPurchasableItems[2].name;
                             break;
                         case 13:
-                            id.text = Unibiller.AllPurchasableItems[3].name;
+                            ttm.text = Unibiller.AllPurchasableItems[3].name;
                             break;
                         case 14:
-                            id.text = Unibiller.AllPurchasableItems[4].name;
+                            ttm.text = Unibiller.AllPurchasableItems[4].name;
                             break;
                         case 15:
-                            id.text = Unibiller.AllPurchasableItems[5].name;
+                            ttm.text = Unibiller.AllPurchasableItems[5].name;
                             break;
 
                         //110...
                         case 110:
-                            id.text = Unibiller.AllPurchasableItems[0].localizedPriceString != null ? Unibiller.AllPurchasableItems[0].localizedPriceString : "$1.99";
+                            ttm.text = Unibiller.AllPurchasableItems[0].localizedPriceString != null ? Unibiller.AllPurchasableItems[0].localizedPriceString : "$1.99";
                             break;
                         case 111:
-                            id.text = Unibiller.AllPurchasableItems[1].localizedPriceString != null ? Unibiller.AllPurchasableItems[1].localizedPriceString : "$2.99";
+                            ttm.text = Unibiller.AllPurchasableItems[1].localizedPriceString != null ? Unibiller.AllPurchasableItems[1].localizedPriceString : "$2.99";
                             break;
                         case 112:
-                            id.text = Unibiller.AllPurchasableItems[2].localizedPriceString != null ? Unibiller.AllPurchasableItems[2].localizedPriceString : "$3.99";
+                            ttm.text = Unibiller.AllPurchasableItems[2].localizedPriceString != null ? Unibiller.AllPurchasableItems[2].localizedPriceString : "$3.99";
                             break;
                         case 113:
-                            id.text = Unibiller.AllPurchasableItems[3].localizedPriceString != null ? Unibiller.AllPurchasableItems[3].localizedPriceString : "$4.99";
+                            ttm.text = Unibiller.AllPurchasableItems[3].localizedPriceString != null ? Unibiller.AllPurchasableItems[3].localizedPriceString : "$4.99";
                             break;
                         case 114:
-                            id.text = Unibiller.AllPurchasableItems[4].localizedPriceString != null ? Unibiller.AllPurchasableItems[4].localizedPriceString : "$9.99";
+                            ttm.text = Unibiller.AllPurchasableItems[4].localizedPriceString != null ? Unibiller.AllPurchasableItems[4].localizedPriceString : "$9.99";
                             break;
                         case 115:
-                            id.text = Unibiller.AllPurchasableItems[5].localizedPriceString != null ? Unibiller.AllPurchasableItems[5].localizedPriceString : "$14.99";
+                            ttm.text = Unibiller.AllPurchasableItems[5].localizedPriceString != null ? Unibiller.AllPurchasableItems[5].localizedPriceString : "$14.99";
                             break;
                     }
                 }
@@ -3481,40 +3479,40 @@ public class EtetosScript : MonoBehaviour
 
     private void fentiAdatokBeallit()
     {
-        foreach (tk2dTextMesh id in fentiAdatokCameraAnchor.GetComponentsInChildren<tk2dTextMesh>())
+        foreach (tk2dTextMesh ttm in fentiAdatokCameraAnchor.GetComponentsInChildren<tk2dTextMesh>())
         {
-            int asd;
-            if (int.TryParse(id.name, out asd))
+            int nameForNumber;
+            if (int.TryParse(ttm.name, out nameForNumber))
             {
-                switch (asd)
+                switch (nameForNumber)
                 {
                     case 0:
-                        id.text = emberke.getKedv();
+                        ttm.text = emberke.getKedv();
                         break;
                     case 1:
-                        id.text = emberke.getEhseg();
+                        ttm.text = emberke.getEhseg();
                         break;
                     case 2:
-                        id.text = emberke.getFaradtsag();
+                        ttm.text = emberke.getFaradtsag();
                         break;
                     case 3:
-                        id.text = emberke.getKoszossag();
+                        ttm.text = emberke.getKoszossag();
                         break;
                     case 4:
-                        id.text = emberke.getTapasztalat();
+                        ttm.text = emberke.getTapasztalat();
                         break;
                     case 5:
-                        id.text = emberke.getWc();
+                        ttm.text = emberke.getWc();
                         break;
                     case 16:
-                        id.text = "Level: " + emberke.level;
+                        ttm.text = "Level: " + emberke.level;
                         break;
                 }
             }
         }
         // The experience bar is full width (720) times the percentage. For example, 25% gives 180.
-        tapasztalatJelzoAlap.dimensions = new Vector2(tapasztalatJelzoAlapkHossz, tapasztalatJelzoAlapMagassag);
-        tapasztalatJelzoCsik.dimensions = new Vector2(emberke.getTapasztalatSzazalek() / 100.0f * tapasztalatJelzoAlapkHossz, tapasztalatJelzoAlapMagassag);
+        tapasztalatJelzoAlap.dimensions = new Vector2(tapasztalatJelzoAlapHossz, tapasztalatJelzoAlapMagassag);
+        tapasztalatJelzoCsik.dimensions = new Vector2(emberke.getTapasztalatSzazalek() / 100.0f * tapasztalatJelzoAlapHossz, tapasztalatJelzoAlapMagassag);
     }
 
     /// <summary>
@@ -3584,7 +3582,7 @@ public class EtetosScript : MonoBehaviour
         {
             // Bathing needs activity 4 to be accepted. If it is, the sponge follows the finger and
             // the state becomes bathing.
-            if (emberke.elfogadjaEATevekenyseget(4))
+            if (emberke.elfogadjaEATevekenyseget(ALLAPOTFURDIK))
             {
                 furdesSzamlalo = 0;
                 elemetHuzza = true;
@@ -3624,7 +3622,7 @@ public class EtetosScript : MonoBehaviour
         }
         else if (aktSzobaAzon == KERT)
         {
-            if (emberke.elfogadjaEATevekenyseget(3))
+            if (emberke.elfogadjaEATevekenyseget(ALLAPOTJATSZIK))
             {
                 PlayerPrefs.SetInt("ideKellValtaniSzoba", aktSzobaAzon);
                 PelreVelAnalytics.SendView("MiniGameEggs");
@@ -3655,7 +3653,7 @@ public class EtetosScript : MonoBehaviour
         }
         else if (aktSzobaAzon == GYEREK)
         {
-            if (emberke.elfogadjaEATevekenyseget(3))
+            if (emberke.elfogadjaEATevekenyseget(ALLAPOTJATSZIK))
             {
                 PlayerPrefs.SetInt("ideKellValtaniSzoba", aktSzobaAzon);
                 PelreVelAnalytics.SendView("MiniGameFootball");
@@ -3695,7 +3693,7 @@ public class EtetosScript : MonoBehaviour
             {
                 // Going to bed needs activity 1 to be accepted. If already asleep, this button
                 // wakes the character up instead.
-                if (emberke.elfogadjaEATevekenyseget(1))
+                if (emberke.elfogadjaEATevekenyseget(ALLAPOTALSZIK))
                 {
                     menjLefekudni();
                 }
@@ -3733,7 +3731,7 @@ public class EtetosScript : MonoBehaviour
         if (aktSzobaAzon == FURDO)
         {
             // The toilet trip needs activity 5 to be accepted.
-            if (emberke.elfogadjaEATevekenyseget(5))
+            if (emberke.elfogadjaEATevekenyseget(ALLAPOTWC))
             {
                 menjWcre();
             }
@@ -3762,17 +3760,14 @@ public class EtetosScript : MonoBehaviour
         }
         else if (aktSzobaAzon == NAPPALI)
         {
-            string verzio = string.Empty;
-
-    
-            verzio = "2.85";
-            WarningWindow wwind = new WarningWindow("Blocky Bro " + verzio + "\n\nStudio Support\ninfo@studio.example");
+            string verzio = "2.85";
+            new WarningWindow("Blocky Bro " + verzio + "\n\nStudio Support\ninfo@studio.example");
 
 
         }
         else if (aktSzobaAzon == GYEREK)
         {
-            if (emberke.elfogadjaEATevekenyseget(3))
+            if (emberke.elfogadjaEATevekenyseget(ALLAPOTJATSZIK))
             {
                 PlayerPrefs.SetInt("ideKellValtaniSzoba", aktSzobaAzon);
                 PelreVelAnalytics.SendView("MiniGameDoodle");
@@ -3798,7 +3793,7 @@ public class EtetosScript : MonoBehaviour
         }
         else if (aktSzobaAzon == KONYHA)
         {
-            if (emberke.elfogadjaEATevekenyseget(3))
+            if (emberke.elfogadjaEATevekenyseget(ALLAPOTJATSZIK))
             {
                 PlayerPrefs.SetInt("ideKellValtaniSzoba", aktSzobaAzon);
                 PelreVelAnalytics.SendView("MiniGameFlappy");
@@ -3824,7 +3819,7 @@ public class EtetosScript : MonoBehaviour
         }
         else if (aktSzobaAzon == HALO)
         {
-            if (emberke.elfogadjaEATevekenyseget(3))
+            if (emberke.elfogadjaEATevekenyseget(ALLAPOTJATSZIK))
             {
                 PlayerPrefs.SetInt("ideKellValtaniSzoba", aktSzobaAzon);
                 PelreVelAnalytics.SendView("MiniGameLanding");
@@ -3948,7 +3943,7 @@ public class EtetosScript : MonoBehaviour
             emberke.jatszik(segedInt * -1, segedDatum);
             fentiAdatokBeallit();
 
-            if (aktAllapot == ALLAPOTALAP && emberke.getKedvInt() < dec)
+            if (aktAllapot == ALLAPOTALAP && emberke.getKedvInt() < sirasHatar)
             {
                 for (int j = 0; j < animSOK.Length; j++)
                 {
@@ -4067,7 +4062,7 @@ public class EtetosScript : MonoBehaviour
     {
         // The minigame list opens only when the character accepts activity 3. Otherwise the
         // refusal animation plays.
-        if (emberke.elfogadjaEATevekenyseget(3))
+        if (emberke.elfogadjaEATevekenyseget(ALLAPOTJATSZIK))
         {
             mindentLecsupaszit();
             nagyXGomb.gameObject.SetActive(true);
@@ -4080,42 +4075,42 @@ public class EtetosScript : MonoBehaviour
                 {
                     // Each numbered entry needs a "Sliced Sprite" child. Case numbers must match
                     // those in minigametValasztott.
-                    tk2dSlicedSprite aa = k.transform.Find("Sliced Sprite").GetComponent<tk2dSlicedSprite>();
+                    tk2dSlicedSprite ikon = k.transform.Find("Sliced Sprite").GetComponent<tk2dSlicedSprite>();
                     switch (nameForNumber2)
                     {
                         case 0:
 
-                            aa.SetSprite("icon_egg");
-                            aa.dimensions = new Vector2(144f, 216f);
-                            aa.transform.localPosition = new Vector3(-0.3490791f, -0.6052423f, 0f);
+                            ikon.SetSprite("icon_egg");
+                            ikon.dimensions = new Vector2(144f, 216f);
+                            ikon.transform.localPosition = new Vector3(-0.3490791f, -0.6052423f, 0f);
                             break;
                         case 2:
 
-                            aa.SetSprite("icon_deka");
-                            aa.dimensions = new Vector2(216f, 204f);
-                            aa.transform.localPosition = new Vector3(-0.5190575f, -0.5322f, 0f);
+                            ikon.SetSprite("icon_deka");
+                            ikon.dimensions = new Vector2(216f, 204f);
+                            ikon.transform.localPosition = new Vector3(-0.5190575f, -0.5322f, 0f);
                             break;
                         case 1:
-                            aa.SetSprite("icon_flappy");
-                            aa.dimensions = new Vector2(336f, 180f);
-                            aa.transform.localPosition = new Vector3(-0.8459848f, -0.353f, 0f);
+                            ikon.SetSprite("icon_flappy");
+                            ikon.dimensions = new Vector2(336f, 180f);
+                            ikon.transform.localPosition = new Vector3(-0.8459848f, -0.353f, 0f);
                             break;
                         case 3:
 
-                            aa.SetSprite("icon_planet");
-                            aa.dimensions = new Vector2(300f, 228f);
-                            aa.transform.localPosition = new Vector3(-0.7215682f, -0.63f, 0f);
+                            ikon.SetSprite("icon_planet");
+                            ikon.dimensions = new Vector2(300f, 228f);
+                            ikon.transform.localPosition = new Vector3(-0.7215682f, -0.63f, 0f);
                             break;
                         case 4:
 
-                            aa.SetSprite("icon_doodle");
-                            aa.dimensions = new Vector2(140, 230);
-                            aa.transform.localPosition = new Vector3(-0.3412f, -0.6088f, 0f);
+                            ikon.SetSprite("icon_doodle");
+                            ikon.dimensions = new Vector2(140, 230);
+                            ikon.transform.localPosition = new Vector3(-0.3412f, -0.6088f, 0f);
                             break;
                         case 5:
-                            aa.SetSprite("Icon");
-                            aa.dimensions = new Vector2(180f, 180f);
-                            aa.transform.localPosition = new Vector3(-0.4412f, -0.49080002f, 0f);
+                            ikon.SetSprite("Icon");
+                            ikon.dimensions = new Vector2(180f, 180f);
+                            ikon.transform.localPosition = new Vector3(-0.4412f, -0.49080002f, 0f);
                             break;
                     }
                 }
